@@ -11,32 +11,10 @@ namespace CPS_NoneDisplay
 {
     public partial class FormMain : Form
     {
-        [System.Runtime.InteropServices.DllImport("kernel32")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
-
-        private DataApplication dataApplication = null;
-
-        /// <summary>
-        /// These are the interface strings, selected by fixed indices such as 1 for failure, 10 for
-        /// write success and 19 for no device.
-        /// </summary>
-        private string[] MARKEDWORDS_TABLE;
-
-        //航空频率范围
-        private int aviationMinFreq;
-        /// <summary>
-        /// These are the band limits in MHz used only by FreqRange_Check3.
-        /// </summary>
-        private int aviationMaxFreq;
-
-
-        //URL列表
-        private Dictionary<string, string> urlDct;
-        
         //class member
         #region 版本号读写配置常量
 
-        private static string language;
+        internal static string language;
 
         //接口参数设置存储成员变量
         public static string portName;

@@ -478,7 +478,7 @@ namespace CPS_NoneDisplay
             LanguageTools.LoadSetting();// 加载语言
             DataGridView1_Init();// 模拟信道界面配置
             bingDingTheControls();// 绑定所有控件
-            changeControlState(true);// 禁用或启用所有控件
+            changeControlState(1);// 禁用或启用所有控件
             // The port search runs on its own thread so that the constructor does not wait on
             // serial port detection.
             threadSearchPort = new Thread(new ThreadStart(ThreadSearchPort));

@@ -1,0 +1,9 @@
+namespace CPS_NoneDisplay
+{
+    partial class FormMain
+    {
+        private void InitializeComponent()
+        {
+        }
+    }
+}
