@@ -488,6 +488,8 @@ namespace CPS_NoneDisplay
         {
             portName = this.comboBox_Com.Text;
             this.label_Port.Text = portName;
+            // A radio on the chosen port shows its platform.
+            ReadPlatform();
         }
         #region FreqRange_Check
         private Boolean FreqRange_Check(double freq, double shiftfreq, byte shiftdirection)

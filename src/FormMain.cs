@@ -482,6 +482,8 @@ namespace CPS_NoneDisplay
             // The port search runs on its own thread so that the constructor does not wait on
             // serial port detection.
             threadSearchPort = new Thread(new ThreadStart(ThreadSearchPort));
+            // A background thread, so closing the window ends the process.
+            threadSearchPort.IsBackground = true;
             threadSearchPort.Start();
             comboBox_PlatformSw.SelectedIndex = Platform;
             //初始化界面

@@ -1625,6 +1625,10 @@ namespace CPS_NoneDisplay.Data
 									{
 										state = STATE.STATE_WRITECODE11;
 									}
+									else
+									{
+										return true;
+									}
 								}
 								else
 								{
@@ -2548,9 +2552,9 @@ namespace CPS_NoneDisplay.Data
 			List<byte> soundLogData = new List<byte>();
 			byte[] tmp = new byte[64];
 
-			// ToneQuality takes the whole byte at 0x40 while VolumnAuto takes its bit 1, the same
+			// ToneQuality takes bit 0 of the byte at 0x40 and VolumnAuto its bit 1, the same
 			// packing AppdataToRecdataBuf writes.
-			bufForData.intercomBasicInfo.ToneQuality = bufDataApplication[0x40];
+			bufForData.intercomBasicInfo.ToneQuality = (byte)(bufDataApplication[0x40] & 0x01);
 			bufForData.intercomBasicInfo.VolumnAuto = (byte)((bufDataApplication[0x40] & 0x02) >> 1);
 			bufForData.intercomBasicInfo.SingleCallTimeOut = bufDataApplication[0x41];
 			bufForData.intercomBasicInfo.TxVolume = bufDataApplication[0x42];
@@ -3375,7 +3379,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander1 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping1 ? 0x01 : 0x00) << 2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq1 ? 0x01 : 0x00) << 3);
-			tmp = Encoding.Default.GetBytes(appData.vfoChannelInfo.Code1);
+			tmp = Enumerable.Range(0, 13).Select(b => Convert.ToByte(appData.vfoChannelInfo.Code1.PadLeft(26, '0').Substring(b * 2, 2), 16)).ToArray();
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
 			{
@@ -3424,7 +3428,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander2 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping2 ? 0x01 : 0x00) << 2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq2 ? 0x01 : 0x00) << 3);
-			tmp = Encoding.Default.GetBytes(appData.vfoChannelInfo.Code2);
+			tmp = Enumerable.Range(0, 13).Select(b => Convert.ToByte(appData.vfoChannelInfo.Code2.PadLeft(26, '0').Substring(b * 2, 2), 16)).ToArray();
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
 			{
@@ -3473,7 +3477,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander3 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping3 ? 0x01 : 0x00) << 2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq3 ? 0x01 : 0x00) << 3);
-			tmp = Encoding.Default.GetBytes(appData.vfoChannelInfo.Code3);
+			tmp = Enumerable.Range(0, 13).Select(b => Convert.ToByte(appData.vfoChannelInfo.Code3.PadLeft(26, '0').Substring(b * 2, 2), 16)).ToArray();
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
 			{
@@ -3522,7 +3526,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander4 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping4 ? 0x01 : 0x00) << 2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq4 ? 0x01 : 0x00) << 3);
-			tmp = Encoding.Default.GetBytes(appData.vfoChannelInfo.Code4);
+			tmp = Enumerable.Range(0, 13).Select(b => Convert.ToByte(appData.vfoChannelInfo.Code4.PadLeft(26, '0').Substring(b * 2, 2), 16)).ToArray();
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
 			{

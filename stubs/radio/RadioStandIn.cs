@@ -18,8 +18,9 @@
  *     AT+XYACCOUNT=K,V              -> XYOK; K 0 or 1 sets the account flag and code, others store V
  *     AT+XYACCOUNT=K                -> V
  *     AT+XYACCOUNT=?                -> flag, code padded to 19 bytes with NUL
- * Options: --port P  --platform ZZD|BND|SL  --version TEXT  --password TEXT  --image FILE (memory
- * from address 0)  --mute (answers nothing)  --verbose (logs to stderr).
+ * Options (defaults): --port /dev/ttyUSB9  --platform BND (ZZD, BND, SL)  --version V1.0.0
+ * --password ""  --image FILE (its bytes replace memory from address 0)  --mute (answers nothing)
+ * --verbose (logs to stderr).
  * Runs until stdin closes or SIGTERM/SIGINT/SIGHUP, then removes the link.
  */
 using System;
