@@ -25,6 +25,7 @@ namespace CPS_NoneDisplay
 			this.dataApplication.intercomBasicInfo.NetworkSet = dat.intercomBasicInfo.NetworkSet;
 			this.dataApplication.intercomBasicInfo.SwitchPlatform = dat.intercomBasicInfo.SwitchPlatform;
 			this.dataApplication.intercomBasicInfo.EarphoneVolume = dat.intercomBasicInfo.EarphoneVolume;
+			this.dataApplication.intercomBasicInfo.SpkVolume = dat.intercomBasicInfo.SpkVolume;
 			this.dataApplication.intercomBasicInfo.VolumnAuto = dat.intercomBasicInfo.VolumnAuto;
 			this.dataApplication.anaBasicInfo.Scan = dat.anaBasicInfo.Scan;
 			this.dataApplication.anaBasicInfo.ChannelMode = dat.anaBasicInfo.ChannelMode;
@@ -32,6 +33,7 @@ namespace CPS_NoneDisplay
 			this.dataApplication.anaBasicInfo.DoubleToneTime = dat.anaBasicInfo.DoubleToneTime;
 			this.dataApplication.anaBasicInfo.DoubleToneGroup = dat.anaBasicInfo.DoubleToneGroup;
 			this.dataApplication.anaBasicInfo.TxTimeOut = dat.anaBasicInfo.TxTimeOut;
+			this.dataApplication.anaBasicInfo.ScrambleFreq = dat.anaBasicInfo.ScrambleFreq;
 			this.dataApplication.anaBasicInfo.StartUpChNum = dat.anaBasicInfo.StartUpChNum;
 			this.dataApplication.anaBasicInfo.SelectFreq = dat.anaBasicInfo.SelectFreq;
 			this.dataApplication.anaBasicInfo.ChannelModeA = dat.anaBasicInfo.ChannelModeA;
@@ -67,6 +69,7 @@ namespace CPS_NoneDisplay
 			this.dataApplication.radioFuncSetInfo.TxStartTone = dat.radioFuncSetInfo.TxStartTone;
 			this.dataApplication.radioFuncSetInfo.RxEndTone = dat.radioFuncSetInfo.RxEndTone;
 			this.dataApplication.radioFuncSetInfo.DoubleGuard = dat.radioFuncSetInfo.DoubleGuard;
+			this.dataApplication.radioFuncSetInfo.NowPlatform = dat.radioFuncSetInfo.NowPlatform;
 			for (int i = 0; i < this.dataApplication.channelInfo.Length; i++)
 			{
 				this.dataApplication.channelInfo[i].ChName = dat.channelInfo[i].ChName;
@@ -123,6 +126,11 @@ namespace CPS_NoneDisplay
 			this.dataApplication.vfoChannelInfo.TxDoubleToneStart2 = dat.vfoChannelInfo.TxDoubleToneStart2;
 			this.dataApplication.vfoChannelInfo.TxDoubleToneStart3 = dat.vfoChannelInfo.TxDoubleToneStart3;
 			this.dataApplication.vfoChannelInfo.TxDoubleToneStart4 = dat.vfoChannelInfo.TxDoubleToneStart4;
+			this.dataApplication.vfoChannelInfo.TxDoubleToneEnd = dat.vfoChannelInfo.TxDoubleToneEnd;
+			this.dataApplication.vfoChannelInfo.TxDoubleToneEnd1 = dat.vfoChannelInfo.TxDoubleToneEnd1;
+			this.dataApplication.vfoChannelInfo.TxDoubleToneEnd2 = dat.vfoChannelInfo.TxDoubleToneEnd2;
+			this.dataApplication.vfoChannelInfo.TxDoubleToneEnd3 = dat.vfoChannelInfo.TxDoubleToneEnd3;
+			this.dataApplication.vfoChannelInfo.TxDoubleToneEnd4 = dat.vfoChannelInfo.TxDoubleToneEnd4;
 			this.dataApplication.vfoChannelInfo.PowerMode = dat.vfoChannelInfo.PowerMode;
 			this.dataApplication.vfoChannelInfo.PowerMode1 = dat.vfoChannelInfo.PowerMode1;
 			this.dataApplication.vfoChannelInfo.PowerMode2 = dat.vfoChannelInfo.PowerMode2;
@@ -239,14 +247,14 @@ namespace CPS_NoneDisplay
 							""
 						};
 						this.dataGridView1.Rows[i].SetValues(value);
-						this.dataGridView1.Rows[i].ReadOnly = true;
+						foreach (DataGridViewCell cell in this.dataGridView1.Rows[i].Cells) cell.ReadOnly = true;
 						// The row is locked, but the receive frequency cell stays editable, so
 						// typing a frequency there is the only way to bring the channel back.
 						this.dataGridView1.Rows[i].Cells[1].ReadOnly = false;
 					}
 					else
 					{
-						this.dataGridView1.Rows[i].ReadOnly = false;
+						foreach (DataGridViewCell cell in this.dataGridView1.Rows[i].Cells) cell.ReadOnly = false;
 						// The number column is locked only after the whole row has been unlocked,
 						// so the channel number stays fixed while the other cells can be edited.
 						this.dataGridView1.Rows[i].Cells[0].ReadOnly = true;

@@ -142,7 +142,7 @@ namespace CPS_NoneDisplay
                         {
                             if ((this.dataGridView1.Rows[idx].Cells[1].Value != null) && (this.dataGridView1.Rows[idx].Cells[1].Value.ToString() != ""))
                             {
-                                this.dataGridView1.Rows[idx].ReadOnly = false;
+                                foreach (DataGridViewCell cell in this.dataGridView1.Rows[idx].Cells) cell.ReadOnly = false;
                                 // Column 0 holds the row number and stays read-only even after the
                                 // row is enabled.
                                 this.dataGridView1.Rows[idx].Cells[0].ReadOnly = true;

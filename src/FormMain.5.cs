@@ -484,6 +484,16 @@ namespace CPS_NoneDisplay
             this.dataApplication.vfoChannelInfo.TxFreq1 = this.textBox_TxFreq1.Text;
         }
 
+        private void textBox_TxFreq2_TextChanged(object sender, EventArgs e)
+        {
+            this.dataApplication.vfoChannelInfo.TxFreq2 = this.textBox_TxFreq2.Text;
+        }
+
+        private void textBox_TxFreq3_TextChanged(object sender, EventArgs e)
+        {
+            this.dataApplication.vfoChannelInfo.TxFreq3 = this.textBox_TxFreq3.Text;
+        }
+
         private void textBox_ErrFreq1_Validated(object sender, EventArgs e)
         {
             string freq = this.textBox_ErrFreq1.Text;

@@ -14,6 +14,7 @@ namespace CPS_NoneDisplay
             // A new configuration holds channelNum channels, like the table the form shows.
             reLoadDataApplication(new DataApplication());
             DataGridView1_LoadData();
+            RefreshBindings(this);
         }
 
         private void tsBtn_Open_Click(object sender, EventArgs e)
@@ -42,6 +43,7 @@ namespace CPS_NoneDisplay
             RefreshDataGridViewNum();
             reLoadDataApplication(dat);
             DataGridView1_LoadData();
+            RefreshBindings(this);
             textBox_Code.Text = writeCode;
             checkBox_en.Checked = loginFlg;
             textBox_ZZDPWD.Text = writePWD;
@@ -86,6 +88,7 @@ namespace CPS_NoneDisplay
                     // controls.
                     reLoadDataApplication(readFreq.bufForData);
                     DataGridView1_LoadData();
+                    RefreshBindings(this);
                     LoadData(dataApplication.anaBasicInfo);
                     comboBox_PlatformSw.SelectedIndex = Platform;
                     textBox_Code.Text = writeCode;
@@ -143,6 +146,22 @@ namespace CPS_NoneDisplay
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Shows the values reLoadDataApplication copied into the bound data objects: Mono's
+        /// bindings do not follow INotifyPropertyChanged, so each bound control reads its value.
+        /// </summary>
+        private static void RefreshBindings(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    binding.ReadValue();
+                }
+                RefreshBindings(control);
+            }
         }
 
         private void ShowRadioResult(RESULT_STATE result, int successIndex)

@@ -48,15 +48,27 @@ namespace CPS_NoneDisplay.Tests
             return (T)Get(target, name);
         }
 
+        /// <summary>
+        /// Types text into a grid cell the way a user does, which raises the grid's CellEndEdit.
+        /// </summary>
+        public static void Type(DataGridView grid, int row, int column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
         public static object Call(object target, string name, params object[] args)
         {
             return target.GetType().GetMethod(name, Any, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
         }
 
         /// <summary>
-        /// Runs the action, answers each message box it shows, and returns their texts.
+        /// Runs the action, answers each message box it shows, and returns their texts. A dialog
+        /// that is not a message box gets the answer given, if any.
         /// </summary>
-        public static List<string> Answering(Action action)
+        public static List<string> Answering(Action action, Action<Form> answer = null)
         {
             List<string> texts = new List<string>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -65,6 +77,11 @@ namespace CPS_NoneDisplay.Tests
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                 {
                     FieldInfo text = box.GetType().GetField("msgbox_text", Any);
+                    if (text == null && answer != null)
+                    {
+                        answer(box);
+                        continue;
+                    }
                     texts.Add(text != null ? (string)text.GetValue(box) : box.Text);
                     box.Close();
                 }
