@@ -5,6 +5,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using CPS_NoneDisplay.Data;
 using Xunit;
 
@@ -218,6 +219,36 @@ namespace CPS_NoneDisplay.Tests
                 // The Read APN handler (DoIt3(0)) is the one that reads the URL back.
                 Assert.Equal(RESULT_STATE.READCODESUCCESS, Run(WRIFREQ_DIR.DIR_READ, w => w.DoIt3(0)));
                 Assert.Equal("myserver", FormMain.url);
+            }
+        }
+
+        [Fact]
+        public void ToolbarReadShowsTheRadioAndToolbarWriteReachesIt()
+        {
+            using (new Radio("--platform ZZD --password 7777"))
+            {
+                FormMain.Platform = 0;
+                FormMain form = Ui.NewForm();
+                try
+                {
+                    // Choosing the radio's port reads its platform into the combo.
+                    ComboBox port = Ui.Get<ComboBox>(form, "comboBox_Com");
+                    port.SelectedItem = Radio.Port;
+                    Assert.Equal(1, Ui.Get<ComboBox>(form, "comboBox_PlatformSw").SelectedIndex);
+                    string[] table = Ui.Get<string[]>(form, "MARKEDWORDS_TABLE");
+                    Assert.Equal(new[] { table[5] }, Ui.Answering(() => Ui.Get<ToolStripButton>(form, "tsBtn_Read").PerformClick()));
+                    DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView1");
+                    Assert.Equal(new object[] { "438.500000", "D023N", "145.000000" },
+                        new[] { grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[4].Value, grid.Rows[1].Cells[1].Value });
+                    Assert.Equal("1234567", Ui.Get<TextBox>(form, "textBox_Code").Text);
+                    Ui.Type(grid, 2, 1, "146.5");
+                    Assert.Equal(new[] { table[6] }, Ui.Answering(() => Ui.Get<ToolStripButton>(form, "tsBtn_WriteAna").PerformClick()));
+                    Assert.Equal("146.500000", ReadAll().channelInfo[2].RxFreq);
+                }
+                finally
+                {
+                    form.Close();
+                }
             }
         }
 
