@@ -377,6 +377,14 @@ namespace CPS_NoneDisplay.Data
 			}
 			return res;
 		}
+		/// <summary>
+		/// A code as hex text left-padded with '0' to 26 digits, as 13 bytes: the form the
+		/// decoder reads back with ToString("X2").
+		/// </summary>
+		private static byte[] codeToBytes(string code)
+		{
+			return Enumerable.Range(0, 13).Select(b => Convert.ToByte(code.PadLeft(26, '0').Substring(b * 2, 2), 16)).ToArray();
+		}
 		private static string ToHexString(byte[] bytes)	//c#字节数组转16进制string
 		{
 			string hexString = string.Empty;
@@ -3379,7 +3387,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander1 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping1 ? 0x01 : 0x00) << 2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq1 ? 0x01 : 0x00) << 3);
-			tmp = Enumerable.Range(0, 13).Select(b => Convert.ToByte(appData.vfoChannelInfo.Code1.PadLeft(26, '0').Substring(b * 2, 2), 16)).ToArray();
+			tmp = codeToBytes(appData.vfoChannelInfo.Code1);
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
 			{
@@ -3428,7 +3436,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander2 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping2 ? 0x01 : 0x00) << 2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq2 ? 0x01 : 0x00) << 3);
-			tmp = Enumerable.Range(0, 13).Select(b => Convert.ToByte(appData.vfoChannelInfo.Code2.PadLeft(26, '0').Substring(b * 2, 2), 16)).ToArray();
+			tmp = codeToBytes(appData.vfoChannelInfo.Code2);
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
 			{
@@ -3477,7 +3485,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander3 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping3 ? 0x01 : 0x00) << 2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq3 ? 0x01 : 0x00) << 3);
-			tmp = Enumerable.Range(0, 13).Select(b => Convert.ToByte(appData.vfoChannelInfo.Code3.PadLeft(26, '0').Substring(b * 2, 2), 16)).ToArray();
+			tmp = codeToBytes(appData.vfoChannelInfo.Code3);
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
 			{
@@ -3526,7 +3534,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander4 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping4 ? 0x01 : 0x00) << 2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq4 ? 0x01 : 0x00) << 3);
-			tmp = Enumerable.Range(0, 13).Select(b => Convert.ToByte(appData.vfoChannelInfo.Code4.PadLeft(26, '0').Substring(b * 2, 2), 16)).ToArray();
+			tmp = codeToBytes(appData.vfoChannelInfo.Code4);
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
 			{

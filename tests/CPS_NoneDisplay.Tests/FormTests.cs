@@ -63,7 +63,7 @@ namespace CPS_NoneDisplay.Tests
             Assert.Equal("438.506250", data.channelInfo[1].TxFreq);
             Assert.Equal("CH-002", grid.Rows[1].Cells[15].Value);
             Assert.False(grid.Rows[1].Cells[7].ReadOnly);
-            Assert.Contains("2", Control<ComboBox>("comboBox_StartUpChA").Items.Cast());
+            Assert.Contains("2", Control<ComboBox>("comboBox_StartUpChA").Items.Texts());
             Ui.Type(grid, 1, 2, "43");
             Assert.Equal("430.000000", data.channelInfo[1].TxFreq);
         }
@@ -133,7 +133,7 @@ namespace CPS_NoneDisplay.Tests
             Assert.Equal(40, grid.Rows.Count);
             Assert.Equal(40, data.channelInfo.Length);
             Assert.Equal("145.000000", data.channelInfo[1].RxFreq);
-            Assert.Equal(new[] { "1", "2" }, Control<ComboBox>("comboBox_StartUpChB").Items.Cast());
+            Assert.Equal(new[] { "1", "2" }, Control<ComboBox>("comboBox_StartUpChB").Items.Texts());
             count.Text = "5";
             Ui.Call(form, "txt_ChannelNum_Leave", count, System.EventArgs.Empty);
             Assert.Equal("16", count.Text);
@@ -202,6 +202,6 @@ namespace CPS_NoneDisplay.Tests
 
     static class ItemsExtensions
     {
-        public static string[] Cast(this ComboBox.ObjectCollection items) => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<string>(items));
+        public static string[] Texts(this ComboBox.ObjectCollection items) => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<string>(items));
     }
 }
