@@ -686,6 +686,7 @@ namespace CPS_NoneDisplay
                 temp[i].FrequencyHopping = dataApplication.channelInfo[i].FrequencyHopping;
                 temp[i].MearsureFreq = dataApplication.channelInfo[i].MearsureFreq;
                 temp[i].Code = dataApplication.channelInfo[i].Code;
+                temp[i].ChName = dataApplication.channelInfo[i].ChName;
             }
             // The new table starts as fresh ChannelInfo objects. Rows past the old length stay
             // fresh, and rows past the new length are dropped, so shrinking from 32 to 16 loses

@@ -128,11 +128,13 @@ namespace CPS_NoneDisplay.Tests
         {
             TextBox count = Control<TextBox>("txt_ChannelNum");
             Ui.Type(grid, 1, 1, "145");
+            Ui.Type(grid, 1, 15, "CH2");
             count.Text = "40";
             Ui.Call(form, "txt_ChannelNum_Leave", count, System.EventArgs.Empty);
             Assert.Equal(40, grid.Rows.Count);
             Assert.Equal(40, data.channelInfo.Length);
-            Assert.Equal("145.000000", data.channelInfo[1].RxFreq);
+            Assert.Equal(new[] { "145.000000", "CH2" }, new[] { data.channelInfo[1].RxFreq, data.channelInfo[1].ChName });
+            Assert.Equal("CH2", grid.Rows[1].Cells[15].Value);
             Assert.Equal(new[] { "1", "2" }, Control<ComboBox>("comboBox_StartUpChB").Items.Texts());
             count.Text = "5";
             Ui.Call(form, "txt_ChannelNum_Leave", count, System.EventArgs.Empty);
