@@ -118,6 +118,9 @@ namespace CPS_NoneDisplay
                     this.isWriteCode = false;
                 }
             }
+            nomalFont.Dispose();
+            stringFormat.Dispose();
+            TextBrush.Dispose();
         }
         #endregion
 
@@ -190,11 +193,11 @@ namespace CPS_NoneDisplay
         /// </summary>
         private void ReadPlatform()
         {
-            // Every exception is discarded, so a failed read leaves the form as it was and reports
-            // nothing to the user.
+            // Every exception is discarded after the port is closed, so a failed read leaves the
+            // form as it was and reports nothing to the user.
+            MySerialPort readDataTime = new MySerialPort();
             try
             {
-                MySerialPort readDataTime = new MySerialPort();
                 //判定串口配置成功，握手并校验机型后显示平台
                 WriFreq wRFreq2 = null;
                 // The port is closed on both the success and the failure path, so each call opens
@@ -224,6 +227,7 @@ namespace CPS_NoneDisplay
             }
             catch (Exception)
             {
+                PortClass.CloseComPort(readDataTime);
             }
         }
         #endregion

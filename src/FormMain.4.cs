@@ -191,7 +191,7 @@ namespace CPS_NoneDisplay
                                 if ((this.dataGridView1.Rows[0].Cells[1].Value == null) || (this.dataGridView1.Rows[0].Cells[2].Value == null))
                                 {
                                     this.dataGridView1.Rows[idx].Cells[1].Value = dataApplication.channelInfo[idx].RxFreq;
-                                    this.dataGridView1.Rows[idx].Cells[2].Value = dataApplication.channelInfo[idx].RxFreq;
+                                    this.dataGridView1.Rows[idx].Cells[2].Value = dataApplication.channelInfo[idx].TxFreq;
                                     MessageBox.Show(MARKEDWORDS_TABLE[9]);
                                     break;
                                 }
@@ -214,7 +214,7 @@ namespace CPS_NoneDisplay
                             else
                             {
                                 this.dataGridView1.Rows[idx].Cells[1].Value = dataApplication.channelInfo[idx].RxFreq;
-                                this.dataGridView1.Rows[idx].Cells[2].Value = dataApplication.channelInfo[idx].RxFreq;
+                                this.dataGridView1.Rows[idx].Cells[2].Value = dataApplication.channelInfo[idx].TxFreq;
                                 MessageBox.Show(MARKEDWORDS_TABLE[8]);
                                 break;
                             }

@@ -77,7 +77,7 @@ namespace CPS_NoneDisplay
                     this.textBox_ErrFreq4.Text = shiftfreq.ToString("F6");
                     this.comboBox_ErrDir4.SelectedIndex = shiftdirection;
                     dataApplication.vfoChannelInfo.RxFreq4 = this.textBox_RxFreq4.Text;
-                    this.textBox_TxFreq4.Text = tfreq.ToString("F6");
+                    dataApplication.vfoChannelInfo.TxFreq4 = this.textBox_TxFreq4.Text;
                     dataApplication.vfoChannelInfo.DirectionOfFreqErr4 = (byte)this.comboBox_ErrDir4.SelectedIndex;
                     dataApplication.vfoChannelInfo.FreqErrFrequency4 = this.textBox_ErrFreq4.Text;
                     return true;
@@ -102,7 +102,7 @@ namespace CPS_NoneDisplay
                     this.textBox_ErrFreq4.Text = shiftfreq.ToString("F6");
                     this.comboBox_ErrDir4.SelectedIndex = shiftdirection;
                     dataApplication.vfoChannelInfo.RxFreq4 = this.textBox_RxFreq4.Text;
-                    this.textBox_TxFreq4.Text = tfreq.ToString("F6");
+                    dataApplication.vfoChannelInfo.TxFreq4 = this.textBox_TxFreq4.Text;
                     dataApplication.vfoChannelInfo.DirectionOfFreqErr4 = (byte)this.comboBox_ErrDir4.SelectedIndex;
                     dataApplication.vfoChannelInfo.FreqErrFrequency4 = this.textBox_ErrFreq4.Text;
                     return true;
@@ -779,8 +779,8 @@ namespace CPS_NoneDisplay
                 }
             }
             // j equals list.Count only when the loop ended without a match. Then the first listed
-            // channel is used.
-            if (j == list.Count)
+            // channel is used, if any is listed.
+            if (j == list.Count && j > 0)
             {
                 comboBox_StartUpChA.SelectedIndex = 0;
             }
@@ -793,23 +793,28 @@ namespace CPS_NoneDisplay
                     break;
                 }
             }
-            if (j == list.Count)
+            if (j == list.Count && j > 0)
             {
                 comboBox_StartUpChB.SelectedIndex = 0;
             }
             
             // The stored numbers are written back from the selection so they always name a listed
-            // channel. Channel numbers are at most 128, so they fit in a byte.
-            dataApplication.anaBasicInfo.StartUpChNumA = Convert.ToByte(comboBox_StartUpChA.Text);;
-            dataApplication.anaBasicInfo.StartUpChNumB = Convert.ToByte(comboBox_StartUpChB.Text);;
+            // channel. Channel numbers are at most 128, so they fit in a byte. With no channel
+            // listed nothing is selected and the stored numbers stay.
+            if (list.Count > 0)
+            {
+                dataApplication.anaBasicInfo.StartUpChNumA = Convert.ToByte(comboBox_StartUpChA.Text);;
+                dataApplication.anaBasicInfo.StartUpChNumB = Convert.ToByte(comboBox_StartUpChB.Text);;
+            }
             // channelNumCopy records the channel count the start-up lists were built for.
             channelNumCopy = channelNum;
         }
         private void LoadData(AnaBasicInfo data)
         {
-            // Selects the stored start-up channel when it is listed, otherwise the first item.
-            // Nothing is written back to the data here.
-            if (comboBox_StartUpChA.Items.IndexOf(data.StartUpChNumA.ToString()) < 0)
+            // Selects the stored start-up channel when it is listed, otherwise the first item; an
+            // empty list is left with no selection (IndexOf gives -1). Nothing is written back to
+            // the data here.
+            if (comboBox_StartUpChA.Items.IndexOf(data.StartUpChNumA.ToString()) < 0 && comboBox_StartUpChA.Items.Count > 0)
             {
                 comboBox_StartUpChA.SelectedIndex = 0;
             }
@@ -818,7 +823,7 @@ namespace CPS_NoneDisplay
                 int num = comboBox_StartUpChA.Items.IndexOf(data.StartUpChNumA.ToString());
                 comboBox_StartUpChA.SelectedIndex = num;
             }
-            if (comboBox_StartUpChB.Items.IndexOf(data.StartUpChNumB.ToString()) < 0)
+            if (comboBox_StartUpChB.Items.IndexOf(data.StartUpChNumB.ToString()) < 0 && comboBox_StartUpChB.Items.Count > 0)
             {
                 comboBox_StartUpChB.SelectedIndex = 0;
             }

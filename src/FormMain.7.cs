@@ -237,9 +237,9 @@ namespace CPS_NoneDisplay
 
             if (frequency.Length < 3)
             {
-                // Fewer than three characters are padded with zeros up to the three-digit whole
-                // part, so "43" becomes "430.000000".
-                return frequency.PadRight(3, '0').Insert(3, ".").PadRight(10, '0');
+                // Fewer than three characters lose any dot and are padded with zeros up to the
+                // three-digit whole part, so "43" becomes "430.000000" and "4." "400.000000".
+                return frequency.Replace(".", "").PadRight(3, '0').Insert(3, ".").PadRight(10, '0');
             }
 
             if (frequency.Contains("."))

@@ -445,13 +445,19 @@ namespace CPS_NoneDisplay.Data
             // This is a scratch instance that receives everything parsed. dat is only written from
             // it after the whole file has been read.
             DataApplication data = new DataApplication();
+            // The account and the channel count are parsed into these and reach the FormMain
+            // statics only in the final copy, with everything else.
+            string writeCode = FormMain.writeCode, writePWD = FormMain.writePWD;
+            bool loginFlg = FormMain.loginFlg;
+            int channelNum = FormMain.channelNum;
+            XmlReader xRead = null;
             try
             {
                 // This counts "信道数据" elements in document order. The k-th element in the file goes
                 // to slot k.
                 int chNum = 0;
                 bool fileFlg = false;
-                XmlReader xRead = XmlReader.Create(path);
+                xRead = XmlReader.Create(path);
                 while (xRead.Read())
                 {
                     // Name is matched for every node type, not only start elements. Whitespace
@@ -480,31 +486,28 @@ namespace CPS_NoneDisplay.Data
                             data.intercomBasicInfo.VolumnAuto = byte.Parse(xRead.GetAttribute(8));
                             break;
 
-                        // The FormMain statics are assigned during the scan, not after the root
-                        // check. They change even when read returns false later, or when the root
-                        // element is absent.
                         case "公网账号":
-                            FormMain.writeCode = xRead.GetAttribute(0);
+                            writeCode = xRead.GetAttribute(0);
                             // flgX is parsed before the platform test, so a non-numeric value
                             // fails the whole read even on platforms that ignore it.
                             byte flgX = byte.Parse(xRead.GetAttribute(1));
-                            FormMain.writePWD = xRead.GetAttribute(2);
+                            writePWD = xRead.GetAttribute(2);
                             // Only platforms 0 and 2 take the login flag from the file. Every
                             // other platform gets loginFlg = true whatever was saved.
                             if ((FormMain.Platform == 0) || (FormMain.Platform == 2))
                             {
                                 if (flgX == 1)
                                 {
-                                    FormMain.loginFlg = true;
+                                    loginFlg = true;
                                 }
                                 else
                                 {
-                                    FormMain.loginFlg = false;
+                                    loginFlg = false;
                                 }
                             }
                             else
                             {
-                                FormMain.loginFlg = true;
+                                loginFlg = true;
                             }
                             break;
 
@@ -531,22 +534,18 @@ namespace CPS_NoneDisplay.Data
                             data.radioBasicSetInfo.MenuVoice = byte.Parse(xRead.GetAttribute(6));
                             data.radioBasicSetInfo.LanguageMenu = byte.Parse(xRead.GetAttribute(7));
                             // A missing attribute 8, or a count above 255 that byte.Parse rejects,
-                            // is swallowed here. In that case neither channelInfo array is
-                            // reallocated and FormMain.channelNum keeps its old value.
+                            // is swallowed here. In that case data.channelInfo is not reallocated
+                            // and the count keeps its old value.
                             try
                             {
-                                FormMain.channelNum = byte.Parse(xRead.GetAttribute(8));
-                                // Both arrays get the same length from the same count, which the
-                                // copy loop relies on. For example, a count of "16" gives 16 new
-                                // entries in each. dat.channelInfo is replaced during the scan, so
-                                // dat loses its previous channels even if read later fails or the
-                                // root element is never seen.
-                                data.channelInfo = new ChannelInfo[FormMain.channelNum];
-                                dat.channelInfo = new ChannelInfo[FormMain.channelNum];
-                                for (int j = 0; j < FormMain.channelNum; j++)
+                                channelNum = byte.Parse(xRead.GetAttribute(8));
+                                // For example, a count of "16" gives 16 new entries. dat gets an
+                                // array of the same length only in the final copy, so a read that
+                                // fails leaves dat's channels as they were.
+                                data.channelInfo = new ChannelInfo[channelNum];
+                                for (int j = 0; j < channelNum; j++)
                                 {
                                     data.channelInfo[j] = new ChannelInfo();
-                                    dat.channelInfo[j] = new ChannelInfo();
                                 }
                             }
                             catch (Exception)
@@ -747,15 +746,17 @@ namespace CPS_NoneDisplay.Data
                             break;
                     }
                 }
-                // The reader is closed only on the success path. An exception jumps straight to
-                // the catch.
+                // On the failure path the catch closes the reader.
                 xRead.Close();
-                // Values are copied into dat only when the PELDAREL root was seen. Parsing into a
-                // separate instance first keeps dat's fields from being half-updated by a failed
-                // parse. The exceptions are channelInfo and the FormMain statics, which are
-                // assigned during the scan.
+                // Values are copied into dat and the FormMain statics only when the PELDAREL root
+                // was seen. Parsing into a separate instance first keeps them from being
+                // half-updated by a failed parse.
                 if (fileFlg)
                 {
+                    FormMain.writeCode = writeCode;
+                    FormMain.writePWD = writePWD;
+                    FormMain.loginFlg = loginFlg;
+                    FormMain.channelNum = channelNum;
                     dat.intercomBasicInfo.ToneQuality = data.intercomBasicInfo.ToneQuality;
                     dat.intercomBasicInfo.SingleCallTimeOut = data.intercomBasicInfo.SingleCallTimeOut;
                     dat.intercomBasicInfo.TxVolume = data.intercomBasicInfo.TxVolume;
@@ -814,10 +815,11 @@ namespace CPS_NoneDisplay.Data
                     dat.radioFuncSetInfo.TxStartTone = data.radioFuncSetInfo.TxStartTone;
                     dat.radioFuncSetInfo.RxStartTone = data.radioFuncSetInfo.RxStartTone;
                     dat.radioFuncSetInfo.DoubleGuard = data.radioFuncSetInfo.DoubleGuard;
-                    // The loop bound is dat's length but it indexes data too. Both arrays were
-                    // allocated together from the same count, so they have equal lengths.
+                    // dat's array is made here with data's length, so the loop indexes both.
+                    dat.channelInfo = new ChannelInfo[data.channelInfo.Length];
                     for (int j = 0; j < dat.channelInfo.Length; j++) //for循环
                     {
+                        dat.channelInfo[j] = new ChannelInfo();
                         dat.channelInfo[j].ChName = data.channelInfo[j].ChName;
                         dat.channelInfo[j].RxFreq = data.channelInfo[j].RxFreq;
                         dat.channelInfo[j].TxFreq = data.channelInfo[j].TxFreq;
@@ -932,15 +934,18 @@ namespace CPS_NoneDisplay.Data
                     dat.vfoChannelInfo.FrequencyHopping4 = data.vfoChannelInfo.FrequencyHopping4;
                     dat.vfoChannelInfo.Code4 = data.vfoChannelInfo.Code4;
                 }
-                // This returns true whether or not the root element was found. A file with no
-                // PELDAREL element leaves dat's copied fields unchanged but still reports success.
-                return true;
+                // A file with no PELDAREL element copies nothing and reports failure.
+                return fileFlg;
             }
             catch (Exception)
             {
                 // Any parse error (a bad number, a byte out of range, a missing attribute outside
-                // the guarded ones, or too many channels) ends up here. Changes already made to
-                // FormMain statics and dat.channelInfo stay in place.
+                // the guarded ones, or too many channels) ends up here. dat and the FormMain
+                // statics are left as they were.
+                if (xRead != null)
+                {
+                    xRead.Close();
+                }
                 return false;
             }
         }

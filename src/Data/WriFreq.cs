@@ -91,10 +91,12 @@ namespace CPS_NoneDisplay.Data
 		private byte[] send_data_package = new byte[100];
 		/// <summary>
 		/// Image of the radio memory, indexed by memory address, so block data is copied to and
-		/// from the same offset it has on the device. Its 18752 bytes equal NEWCHANNELOFFSET
-		/// (0x940) plus 256 channel records of 64 bytes.
+		/// from the same offset it has on the device. Its first 18752 bytes equal
+		/// NEWCHANNELOFFSET (0x940) plus 256 channel records of 64 bytes; one 240-byte write frame
+		/// more holds the last write frame or read block, which can start near the end of the
+		/// records when nearly all of them are in use.
 		/// </summary>
-		private byte[] bufDataApplication = new byte[(1024 * 18) + 320];
+		private byte[] bufDataApplication = new byte[(1024 * 18) + 320 + 0xF0];
 		/// <summary>
 		/// Cursor into bufDataApplication for the next block. The value 0x40 doubles as a marker:
 		/// while it is 0x40, readInfo sends read_cmd1 and writeInfo sends the 64-byte write_cmd1;
@@ -297,7 +299,7 @@ namespace CPS_NoneDisplay.Data
 		public bool flagTransmitting = false;
 		/// <summary>
 		/// Set by Timer_Elapsed while it handles a tick; loops skip their switch while it is set,
-		/// and the block and AT loops clear it in their else branch.
+		/// and the handshake, block and AT loops clear it in their else branch.
 		/// </summary>
 		public bool flagRetry = false;
 		/// <summary>
@@ -411,9 +413,10 @@ namespace CPS_NoneDisplay.Data
 			CurrentPortIdx = Array.IndexOf(Ports, FormMain.portName);
 			Traversal_flg = false;
 			Traversal_num = CurrentPortIdx;
-			// Re-arms the step loops in case Timer_Elapsed cleared the flag during an earlier
-			// session on the same instance.
+			// Re-arms the step loops and the timer in case Timer_Elapsed stopped them during an
+			// earlier session on the same instance.
 			flagTransmitting = true;
+			timer.Start();
 			if (opDir == WRIFREQ_DIR.DIR_READ)
 			{
 				// Read order: handshake, model and version check, password, memory blocks, account
@@ -562,6 +565,7 @@ namespace CPS_NoneDisplay.Data
 			Traversal_flg = false;
 			Traversal_num = CurrentPortIdx;
 			flagTransmitting = true;
+			timer.Start();
 			try
 			{
 				if (opDir == WRIFREQ_DIR.DIR_WRITE)
@@ -646,6 +650,7 @@ namespace CPS_NoneDisplay.Data
 			Traversal_flg = false;
 			Traversal_num = CurrentPortIdx;
 			flagTransmitting = true;
+			timer.Start();
 			try
 			{
 				if (opDir == WRIFREQ_DIR.DIR_WRITE)
@@ -736,6 +741,12 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 					}
+				}
+				else
+				{
+					// Clears a retry flag the timer left set, as when its count ran out before
+					// this session began, so the handshake starts.
+					flagRetry = false;
 				}
 			}
 			return false;
@@ -2484,7 +2495,8 @@ namespace CPS_NoneDisplay.Data
 			{
 				flagRetry = true;
 				// Third tick since the last reset: the transfer stops and flagRetry stays set, so
-				// loops end on their next check. Both branches below do the same.
+				// loops end on their next check. Both branches below do the same. The timer stops
+				// too, until DoIt, DoIt3 or DoItUrl starts a session again.
 				if (--timesForRetry == 0)
 				{
 					if (state == STATE.STATE_HANDSHAKE2)
@@ -2495,6 +2507,7 @@ namespace CPS_NoneDisplay.Data
 					{
 						flagTransmitting = false;
 					}
+					timer.Stop();
 
 				}
 				else
@@ -3710,16 +3723,16 @@ namespace CPS_NoneDisplay.Data
 		/// <returns></returns>
 		private byte[] caculateFreqForTx(string freq)
 		{
-			// Parses the text as a number and stores it times 1000000 (10e5) as four bytes, low
-			// byte first: "438.5" gives 438500000 = 0x1A22FAA0, stored A0 FA 22 1A. Text that does
-			// not parse, including an empty string, gives FF FF FF FF, which caculateFreq reads
-			// back as empty.
+			// Parses the text as a number and stores it times 1000000 (10e5), rounded to a whole
+			// number, as four bytes, low byte first: "438.5" gives 438500000 = 0x1A22FAA0, stored
+			// A0 FA 22 1A. Text that does not parse, including an empty string, gives FF FF FF FF,
+			// which caculateFreq reads back as empty.
 			byte[] ret = new byte[0x4];
 			uint tmp = 0;
 			try
 			{
 				double value = double.Parse(freq);
-				tmp = (uint)(value * 10e5);
+				tmp = (uint)Math.Round(value * 10e5);
 				ret[3] = (byte)(tmp >> 24);
 				ret[2] = (byte)(tmp >> 16);
 				ret[1] = (byte)(tmp >> 8);
@@ -3836,9 +3849,8 @@ namespace CPS_NoneDisplay.Data
 		private string caculateFreq(byte[] data, int idx)
 		{
 			// Inverse of caculateFreqForTx: four bytes, low first, become an integer in millionths
-			// and the decimal point is placed by digit count. 438500000 has 9 digits and becomes
-			// "438.500000"; an 8-digit value such as 50000000 becomes "50.000000". A first byte of
-			// 0xFF marks an empty slot and gives "".
+			// printed with six decimals. 438500000 becomes "438.500000"; an 8-digit value such as
+			// 50000000 becomes "50.000000". A first byte of 0xFF marks an empty slot and gives "".
 			uint tmp = 0;
 			byte[] FreqTmp = new byte[4];
 			string res;
@@ -3861,13 +3873,13 @@ namespace CPS_NoneDisplay.Data
 					}
 					else                                                        //400.1
 					{
-						res = tmp.ToString().Insert(3, ".");
+						// Six decimals whatever the digit count, so an offset of 5000000 gives
+						// "5.000000" and 600000 gives "0.600000".
+						res = ((double)tmp / 1000000).ToString("F6");
 					}
 				}
 				catch
 				{
-					// A value of fewer than 3 digits makes Insert throw and yields an empty
-					// string.
 					res = "";
 				}
 				return res;

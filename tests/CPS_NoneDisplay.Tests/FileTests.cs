@@ -114,8 +114,27 @@ namespace CPS_NoneDisplay.Tests
                 string text = File.ReadAllText(path);
                 int at = text.IndexOf("功率=\"") + 4;
                 File.WriteAllText(path, text.Insert(at, "x"));   // a power byte that is no number
+                SetCount(f, 16);
+                FormMain.writeCode = "keep";
                 Assert.False(Open(f, path));
                 Assert.Equal("435.125000", Data(f).channelInfo[0].RxFreq);
+                // The channel count and the account that the file holds are not taken either.
+                Assert.Equal(new object[] { 16, "keep" }, new object[] { FormMain.channelNum, FormMain.writeCode });
+                // Nor does the reader blank the channels of the data it was handed.
+                Assert.False(new FileTools().read(path, Data(f)));
+                Assert.Equal("435.125000", Data(f).channelInfo[0].RxFreq);
+            }
+        }
+
+        [Fact]
+        public void FileWithNoChannelInUseOpens()
+        {
+            using (FormMain f = Ui.NewForm())
+            {
+                Data(f).channelInfo[0].RxFreq = "";
+                Assert.True(Save(f, path));
+                Assert.True(Open(f, path));
+                Assert.Equal(0, Ui.Get<ComboBox>(f, "comboBox_StartUpChA").Items.Count);
             }
         }
 

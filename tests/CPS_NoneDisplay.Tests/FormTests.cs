@@ -163,6 +163,13 @@ namespace CPS_NoneDisplay.Tests
             Assert.Equal("438.506250", Control<TextBox>("textBox_RxFreq1").Text);
             Validate("textBox_RxFreq3", "120.5");
             Assert.Equal("120.500000", data.vfoChannelInfo.RxFreq3);
+            // The fourth slot keeps its transmit frequency with either shift direction.
+            Control<ComboBox>("comboBox_ErrDir4").SelectedIndex = 1;
+            Validate("textBox_RxFreq4", "100");
+            Assert.Equal("100.000000", data.vfoChannelInfo.TxFreq4);
+            Control<ComboBox>("comboBox_ErrDir4").SelectedIndex = 2;
+            Validate("textBox_RxFreq4", "101");
+            Assert.Equal("101.000000", data.vfoChannelInfo.TxFreq4);
         }
 
         void Validate(string box, string text)

@@ -5,6 +5,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CPS_NoneDisplay.Data;
 using Xunit;
@@ -142,8 +144,10 @@ namespace CPS_NoneDisplay.Tests
                 Channel(d.channelInfo[0], "Alpha", "440.125000", "445.125000", "D023N", "88.5");
                 Channel(d.channelInfo[3], "Delta", "146.520000", "146.520000", "关闭", "123.0");
                 d.channelInfo[3].Sq = 2;
+                d.channelInfo[0].FreqErrFrequency = "5.000000";
                 d.vfoChannelInfo.ChName1 = "VFO-X";
                 d.vfoChannelInfo.RxFreq1 = "439.000000";
+                d.vfoChannelInfo.Code1 = "1A2B";
                 Assert.Equal(RESULT_STATE.SUCCESS, Write(WRITETYPE.WRITETYPE_ANA, d));
                 DataApplication r = ReadAll();
                 foreach (int n in new[] { 0, 3 })
@@ -153,8 +157,38 @@ namespace CPS_NoneDisplay.Tests
                         new[] { b.ChName, b.RxFreq, b.TxFreq, b.RxCtsDcs, b.TxCtsDcs, b.Sq.ToString() });
                 }
                 Assert.Equal("", r.channelInfo[1].RxFreq);   // the radio's second channel, not written
-                Assert.Equal(new object[] { (byte)12, (byte)3, "VFO-X", "439.000000" }, new object[] {
-                    r.anaBasicInfo.TxTimeOut, r.anaBasicInfo.ScrambleFreq, r.vfoChannelInfo.ChName1, r.vfoChannelInfo.RxFreq1 });
+                Assert.Equal(new object[] { (byte)12, (byte)3, "VFO-X", "439.000000", "1A2B".PadLeft(26, '0'), "5.000000" }, new object[] {
+                    r.anaBasicInfo.TxTimeOut, r.anaBasicInfo.ScrambleFreq, r.vfoChannelInfo.ChName1, r.vfoChannelInfo.RxFreq1,
+                    r.vfoChannelInfo.Code1, r.channelInfo[0].FreqErrFrequency });
+            }
+        }
+
+        [Fact]
+        public void WriteAnaWithNearlyAllChannelsInUse()
+        {
+            using (new Radio("--password 7777"))
+            {
+                FormMain.channelNum = 255;
+                FormMain.g_EnalbeChannelNum = 254;   // what GetEnableChannelNum gives with the last one in use
+                var d = new DataApplication();
+                Channel(d.channelInfo[254], "Last", "145.500000", "145.500000", "关闭", "关闭");
+                Assert.Equal(RESULT_STATE.SUCCESS, Write(WRITETYPE.WRITETYPE_ANA, d));
+                Assert.Equal("145.500000", ReadAll().channelInfo[254].RxFreq);
+            }
+        }
+
+        [Fact]
+        public void SessionStartedAfterTheTimerRanOutStillRuns()
+        {
+            using (new Radio("--password 7777"))
+            {
+                Assert.Equal(RESULT_STATE.SUCCESS, Run(WRIFREQ_DIR.DIR_READ, w =>
+                {
+                    Thread.Sleep(3000);   // the timer's three ticks pass before the session
+                    Task<RESULT_STATE> job = Task.Run(() => w.DoIt());
+                    Assert.True(job.Wait(30000), "the session hung");
+                    return job.Result;
+                }));
             }
         }
 
@@ -191,6 +225,13 @@ namespace CPS_NoneDisplay.Tests
                 Assert.Equal(RESULT_STATE.READCODESUCCESS, Run(WRIFREQ_DIR.DIR_READ, w => w.DoIt3(1)));
                 Assert.Equal(new object[] { "AB12CD34", "zzdpw123", true },
                     new object[] { FormMain.writeCode, FormMain.writePWD, FormMain.loginFlg });
+            }
+            // Platform 2 writes the code without the account password.
+            using (new Radio("--platform SL --password 7777"))
+            {
+                FormMain.Platform = 2;
+                FormMain.loginFlg = true;
+                Assert.Equal(RESULT_STATE.WRITECODESUCCESS, Run(WRIFREQ_DIR.DIR_WRITE, w => w.DoIt3(1)));
             }
         }
 
