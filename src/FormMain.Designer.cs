@@ -132,7 +132,7 @@ namespace CPS_NoneDisplay
             this.comboBox_SwitchPlatform = new ComboBox();
             this.label_ToneQuality = new Label();
             this.comboBox_ToneQuality = new ComboBox();
-            this.checkBox_VolumnAuto = new CheckBox();
+            this.checkBox_VolumeAuto = new CheckBox();
 
             // Analog functions
             this.label19 = new Label();
@@ -465,7 +465,7 @@ namespace CPS_NoneDisplay
             placeRows(this.tabPage_IntercomSet, 14, 16, 112, 130,
                 new Control[] { this.label15, this.label22, this.label21, this.label16, this.label_NetworkSet, this.label_ToneQuality, null },
                 new Control[] { this.comboBox_SingleCallTimeOut, this.comboBox_TxVolume, this.comboBox_RxVolume, this.comboBox_SwitchPlatform,
-                    this.comboBox_NetworkSet, this.comboBox_ToneQuality, this.checkBox_VolumnAuto });
+                    this.comboBox_NetworkSet, this.comboBox_ToneQuality, this.checkBox_VolumeAuto });
 
             //
             // tabPage_AnaFunc: analog functions. comboBox_ChannelMode and comboBox_StartUpCh are kept

@@ -133,7 +133,7 @@ namespace CPS_NoneDisplay
                 label_NetworkSet, "对讲网络", "Network mode",
                 label16, "对讲切换", "Intercom switching",
                 label_ToneQuality, "默认音质", "Sound quality",
-                checkBox_VolumnAuto, "音频调谐", "Audio tuning",
+                checkBox_VolumeAuto, "音频调谐", "Audio tuning",
                 // analog functions and channel list
                 label19, "发射超时", "Tx timeout",
                 label24, "扰码频率", "Scramble frequency",
@@ -334,7 +334,7 @@ namespace CPS_NoneDisplay
         {
             if (items.Count == 0)
             {
-                foreach (string code in CommonFuncticon.Codes)
+                foreach (string code in CommonFunction.Codes)
                 {
                     items.Add(code);
                 }

@@ -228,7 +228,7 @@ namespace CPS_NoneDisplay
         private Label label57;
         private Label label_ZZDPWD;
         private TextBox textBox_ZZDPWD;
-        private CheckBox checkBox_VolumnAuto;
+        private CheckBox checkBox_VolumeAuto;
         private Label label_SoftWareVersion;
         private TextBox textBox_SoftWareVersion;
         private ComboBox comboBox_NetSwitch;
@@ -473,11 +473,11 @@ namespace CPS_NoneDisplay
             // after the ConfigInfo defaults above, which are the values it branches on unless
             // getSettingFile changes them.
             ReadConfigInfo();
-            CommonFuncticon.InitCodes();
+            CommonFunction.InitCodes();
             UpdateChannelNum();
             LanguageTools.LoadSetting();// 加载语言
             DataGridView1_Init();// 模拟信道界面配置
-            bingDingTheControls();// 绑定所有控件
+            bindTheControls();// 绑定所有控件
             changeControlState(1);// 禁用或启用所有控件
             // The port search runs on its own thread so that the constructor does not wait on
             // serial port detection.

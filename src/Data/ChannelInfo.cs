@@ -423,16 +423,16 @@ namespace CPS_NoneDisplay.Data
 			set => frequencyHopping1 = value;
 		}
 
-		public bool MearsureFreq
+		public bool MeasureFreq
 		{
-			get => mearsureFreq;
-			set => mearsureFreq = value;
+			get => measureFreq;
+			set => measureFreq = value;
 		}
 
-		public bool MearsureFreq1
+		public bool MeasureFreq1
 		{
-			get => mearsureFreq1;
-			set => mearsureFreq1 = value;
+			get => measureFreq1;
+			set => measureFreq1 = value;
 		}
 
 		public string Code
@@ -522,9 +522,9 @@ namespace CPS_NoneDisplay.Data
 
 		private bool frequencyHopping1 = false;
 
-		private bool mearsureFreq = false;
+		private bool measureFreq = false;
 
-		private bool mearsureFreq1 = false;
+		private bool measureFreq1 = false;
 
 		private string code = "";
 

@@ -236,7 +236,7 @@ namespace CPS_NoneDisplay.Data
             xWri.WriteAttributeString(nodeIntercomBasicInfo[6], dat.intercomBasicInfo.SwitchPlatform.ToString());
             xWri.WriteAttributeString(nodeIntercomBasicInfo[7], dat.intercomBasicInfo.EarphoneVolume.ToString());
             xWri.WriteAttributeString(nodeIntercomBasicInfo[8], dat.intercomBasicInfo.SpkVolume.ToString());
-            xWri.WriteAttributeString(nodeIntercomBasicInfo[9], dat.intercomBasicInfo.VolumnAuto.ToString());
+            xWri.WriteAttributeString(nodeIntercomBasicInfo[9], dat.intercomBasicInfo.VolumeAuto.ToString());
             xWri.WriteEndElement();
 
             //保存模拟基本参数信息
@@ -313,7 +313,7 @@ namespace CPS_NoneDisplay.Data
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[13], dat.vfoChannelInfo.Scramble.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[14], dat.vfoChannelInfo.Compander.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[15], dat.vfoChannelInfo.FrequencyHopping.ToString());
-            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MearsureFreq.ToString());
+            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MeasureFreq.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[17], dat.vfoChannelInfo.Code.ToString());
             xWri.WriteEndElement();
 
@@ -343,7 +343,7 @@ namespace CPS_NoneDisplay.Data
                 xWri.WriteAttributeString(nodeOfChannelInfo[13], dat.channelInfo[j].Scramble.ToString());
                 xWri.WriteAttributeString(nodeOfChannelInfo[14], dat.channelInfo[j].Compander.ToString());
                 xWri.WriteAttributeString(nodeOfChannelInfo[15], dat.channelInfo[j].FrequencyHopping.ToString());
-                xWri.WriteAttributeString(nodeOfChannelInfo[16], dat.channelInfo[j].MearsureFreq.ToString());
+                xWri.WriteAttributeString(nodeOfChannelInfo[16], dat.channelInfo[j].MeasureFreq.ToString());
                 xWri.WriteAttributeString(nodeOfChannelInfo[17], dat.channelInfo[j].Code.ToString());
                 xWri.WriteEndElement();
             }
@@ -366,7 +366,7 @@ namespace CPS_NoneDisplay.Data
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[13], dat.vfoChannelInfo.Scramble1.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[14], dat.vfoChannelInfo.Compander1.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[15], dat.vfoChannelInfo.FrequencyHopping1.ToString());
-            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MearsureFreq1.ToString());
+            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MeasureFreq1.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[17], dat.vfoChannelInfo.Code1.ToString());
             xWri.WriteEndElement();
 
@@ -388,7 +388,7 @@ namespace CPS_NoneDisplay.Data
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[13], dat.vfoChannelInfo.Scramble2.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[14], dat.vfoChannelInfo.Compander2.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[15], dat.vfoChannelInfo.FrequencyHopping2.ToString());
-            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MearsureFreq2.ToString());
+            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MeasureFreq2.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[17], dat.vfoChannelInfo.Code2.ToString());
             xWri.WriteEndElement();
 
@@ -410,7 +410,7 @@ namespace CPS_NoneDisplay.Data
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[13], dat.vfoChannelInfo.Scramble3.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[14], dat.vfoChannelInfo.Compander3.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[15], dat.vfoChannelInfo.FrequencyHopping3.ToString());
-            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MearsureFreq3.ToString());
+            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MeasureFreq3.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[17], dat.vfoChannelInfo.Code3.ToString());
             xWri.WriteEndElement();
 
@@ -432,7 +432,7 @@ namespace CPS_NoneDisplay.Data
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[13], dat.vfoChannelInfo.Scramble4.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[14], dat.vfoChannelInfo.Compander4.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[15], dat.vfoChannelInfo.FrequencyHopping4.ToString());
-            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MearsureFreq4.ToString());
+            xWri.WriteAttributeString(nodeOfVFOChannelInfo[16], dat.vfoChannelInfo.MeasureFreq4.ToString());
             xWri.WriteAttributeString(nodeOfVFOChannelInfo[17], dat.vfoChannelInfo.Code4.ToString());
             xWri.WriteEndElement();
         }
@@ -483,7 +483,7 @@ namespace CPS_NoneDisplay.Data
                             data.intercomBasicInfo.SwitchPlatform = byte.Parse(xRead.GetAttribute(5));
                             data.intercomBasicInfo.EarphoneVolume = byte.Parse(xRead.GetAttribute(6));
                             data.intercomBasicInfo.SpkVolume = byte.Parse(xRead.GetAttribute(7));
-                            data.intercomBasicInfo.VolumnAuto = byte.Parse(xRead.GetAttribute(8));
+                            data.intercomBasicInfo.VolumeAuto = byte.Parse(xRead.GetAttribute(8));
                             break;
 
                         case "公网账号":
@@ -633,7 +633,7 @@ namespace CPS_NoneDisplay.Data
                             data.channelInfo[chNum].Scramble = bool.Parse(xRead.GetAttribute(13));
                             data.channelInfo[chNum].Compander = bool.Parse(xRead.GetAttribute(14));
                             data.channelInfo[chNum].FrequencyHopping = bool.Parse(xRead.GetAttribute(15));
-                            data.channelInfo[chNum].MearsureFreq = bool.Parse(xRead.GetAttribute(16));
+                            data.channelInfo[chNum].MeasureFreq = bool.Parse(xRead.GetAttribute(16));
                             data.channelInfo[chNum].Code = xRead.GetAttribute(17);
                             // This advances only after every field has parsed. A failing element
                             // does not consume a slot, but it aborts the read anyway.
@@ -657,7 +657,7 @@ namespace CPS_NoneDisplay.Data
                             data.vfoChannelInfo.Scramble = bool.Parse(xRead.GetAttribute(13));
                             data.vfoChannelInfo.Compander = bool.Parse(xRead.GetAttribute(14));
                             data.vfoChannelInfo.FrequencyHopping = bool.Parse(xRead.GetAttribute(15));
-                            data.vfoChannelInfo.MearsureFreq = bool.Parse(xRead.GetAttribute(16));
+                            data.vfoChannelInfo.MeasureFreq = bool.Parse(xRead.GetAttribute(16));
                             data.vfoChannelInfo.Code = xRead.GetAttribute(17);
                             break;
 
@@ -678,7 +678,7 @@ namespace CPS_NoneDisplay.Data
                             data.vfoChannelInfo.Scramble1 = bool.Parse(xRead.GetAttribute(13));
                             data.vfoChannelInfo.Compander1 = bool.Parse(xRead.GetAttribute(14));
                             data.vfoChannelInfo.FrequencyHopping1 = bool.Parse(xRead.GetAttribute(15));
-                            data.vfoChannelInfo.MearsureFreq1 = bool.Parse(xRead.GetAttribute(16));
+                            data.vfoChannelInfo.MeasureFreq1 = bool.Parse(xRead.GetAttribute(16));
                             data.vfoChannelInfo.Code1 = xRead.GetAttribute(17);
                             break;
 
@@ -699,7 +699,7 @@ namespace CPS_NoneDisplay.Data
                             data.vfoChannelInfo.Scramble2 = bool.Parse(xRead.GetAttribute(13));
                             data.vfoChannelInfo.Compander2 = bool.Parse(xRead.GetAttribute(14));
                             data.vfoChannelInfo.FrequencyHopping2 = bool.Parse(xRead.GetAttribute(15));
-                            data.vfoChannelInfo.MearsureFreq2 = bool.Parse(xRead.GetAttribute(16));
+                            data.vfoChannelInfo.MeasureFreq2 = bool.Parse(xRead.GetAttribute(16));
                             data.vfoChannelInfo.Code2 = xRead.GetAttribute(17);
                             break;
 
@@ -720,7 +720,7 @@ namespace CPS_NoneDisplay.Data
                             data.vfoChannelInfo.Scramble3 = bool.Parse(xRead.GetAttribute(13));
                             data.vfoChannelInfo.Compander3 = bool.Parse(xRead.GetAttribute(14));
                             data.vfoChannelInfo.FrequencyHopping3 = bool.Parse(xRead.GetAttribute(15));
-                            data.vfoChannelInfo.MearsureFreq3 = bool.Parse(xRead.GetAttribute(16));
+                            data.vfoChannelInfo.MeasureFreq3 = bool.Parse(xRead.GetAttribute(16));
                             data.vfoChannelInfo.Code3 = xRead.GetAttribute(17);
                             break;
 
@@ -741,7 +741,7 @@ namespace CPS_NoneDisplay.Data
                             data.vfoChannelInfo.Scramble4 = bool.Parse(xRead.GetAttribute(13));
                             data.vfoChannelInfo.Compander4 = bool.Parse(xRead.GetAttribute(14));
                             data.vfoChannelInfo.FrequencyHopping4 = bool.Parse(xRead.GetAttribute(15));
-                            data.vfoChannelInfo.MearsureFreq4 = bool.Parse(xRead.GetAttribute(16));
+                            data.vfoChannelInfo.MeasureFreq4 = bool.Parse(xRead.GetAttribute(16));
                             data.vfoChannelInfo.Code4 = xRead.GetAttribute(17);
                             break;
                     }
@@ -765,7 +765,7 @@ namespace CPS_NoneDisplay.Data
                     dat.intercomBasicInfo.SwitchPlatform = data.intercomBasicInfo.SwitchPlatform;
                     dat.intercomBasicInfo.EarphoneVolume = data.intercomBasicInfo.EarphoneVolume;
                     dat.intercomBasicInfo.SpkVolume = data.intercomBasicInfo.SpkVolume;
-                    dat.intercomBasicInfo.VolumnAuto = data.intercomBasicInfo.VolumnAuto;
+                    dat.intercomBasicInfo.VolumeAuto = data.intercomBasicInfo.VolumeAuto;
 
                     // These six fields are never read from the file. They take the values a new
                     // DataApplication starts with, replacing whatever dat held.
@@ -835,7 +835,7 @@ namespace CPS_NoneDisplay.Data
                         dat.channelInfo[j].BandWide = data.channelInfo[j].BandWide;
                         dat.channelInfo[j].Scramble = data.channelInfo[j].Scramble;
                         dat.channelInfo[j].Compander = data.channelInfo[j].Compander;
-                        dat.channelInfo[j].MearsureFreq = data.channelInfo[j].MearsureFreq;
+                        dat.channelInfo[j].MeasureFreq = data.channelInfo[j].MeasureFreq;
                         dat.channelInfo[j].FrequencyHopping = data.channelInfo[j].FrequencyHopping;
                         dat.channelInfo[j].Code = data.channelInfo[j].Code;
                     }
@@ -854,7 +854,7 @@ namespace CPS_NoneDisplay.Data
                     dat.vfoChannelInfo.BandWide = data.vfoChannelInfo.BandWide;
                     dat.vfoChannelInfo.Scramble = data.vfoChannelInfo.Scramble;
                     dat.vfoChannelInfo.Compander = data.vfoChannelInfo.Compander;
-                    dat.vfoChannelInfo.MearsureFreq = data.vfoChannelInfo.MearsureFreq;
+                    dat.vfoChannelInfo.MeasureFreq = data.vfoChannelInfo.MeasureFreq;
                     dat.vfoChannelInfo.FrequencyHopping = data.vfoChannelInfo.FrequencyHopping;
                     dat.vfoChannelInfo.Code = data.vfoChannelInfo.Code;
 
@@ -873,7 +873,7 @@ namespace CPS_NoneDisplay.Data
                     dat.vfoChannelInfo.BandWide1 = data.vfoChannelInfo.BandWide1;
                     dat.vfoChannelInfo.Scramble1 = data.vfoChannelInfo.Scramble1;
                     dat.vfoChannelInfo.Compander1 = data.vfoChannelInfo.Compander1;
-                    dat.vfoChannelInfo.MearsureFreq1 = data.vfoChannelInfo.MearsureFreq1;
+                    dat.vfoChannelInfo.MeasureFreq1 = data.vfoChannelInfo.MeasureFreq1;
                     dat.vfoChannelInfo.FrequencyHopping1 = data.vfoChannelInfo.FrequencyHopping1;
                     dat.vfoChannelInfo.Code1 = data.vfoChannelInfo.Code1;
 
@@ -892,7 +892,7 @@ namespace CPS_NoneDisplay.Data
                     dat.vfoChannelInfo.BandWide2 = data.vfoChannelInfo.BandWide2;
                     dat.vfoChannelInfo.Scramble2 = data.vfoChannelInfo.Scramble2;
                     dat.vfoChannelInfo.Compander2 = data.vfoChannelInfo.Compander2;
-                    dat.vfoChannelInfo.MearsureFreq2 = data.vfoChannelInfo.MearsureFreq2;
+                    dat.vfoChannelInfo.MeasureFreq2 = data.vfoChannelInfo.MeasureFreq2;
                     dat.vfoChannelInfo.FrequencyHopping2 = data.vfoChannelInfo.FrequencyHopping2;
                     dat.vfoChannelInfo.Code2 = data.vfoChannelInfo.Code2;
 
@@ -911,7 +911,7 @@ namespace CPS_NoneDisplay.Data
                     dat.vfoChannelInfo.BandWide3 = data.vfoChannelInfo.BandWide3;
                     dat.vfoChannelInfo.Scramble3 = data.vfoChannelInfo.Scramble3;
                     dat.vfoChannelInfo.Compander3 = data.vfoChannelInfo.Compander3;
-                    dat.vfoChannelInfo.MearsureFreq3 = data.vfoChannelInfo.MearsureFreq3;
+                    dat.vfoChannelInfo.MeasureFreq3 = data.vfoChannelInfo.MeasureFreq3;
                     dat.vfoChannelInfo.FrequencyHopping3 = data.vfoChannelInfo.FrequencyHopping3;
                     dat.vfoChannelInfo.Code3 = data.vfoChannelInfo.Code3;
 
@@ -930,7 +930,7 @@ namespace CPS_NoneDisplay.Data
                     dat.vfoChannelInfo.BandWide4 = data.vfoChannelInfo.BandWide4;
                     dat.vfoChannelInfo.Scramble4 = data.vfoChannelInfo.Scramble4;
                     dat.vfoChannelInfo.Compander4 = data.vfoChannelInfo.Compander4;
-                    dat.vfoChannelInfo.MearsureFreq4 = data.vfoChannelInfo.MearsureFreq4;
+                    dat.vfoChannelInfo.MeasureFreq4 = data.vfoChannelInfo.MeasureFreq4;
                     dat.vfoChannelInfo.FrequencyHopping4 = data.vfoChannelInfo.FrequencyHopping4;
                     dat.vfoChannelInfo.Code4 = data.vfoChannelInfo.Code4;
                 }

@@ -35,20 +35,20 @@ namespace CPS_NoneDisplay.Data
             }
         }
 
-        byte volumnAuto = 0;
+        byte volumeAuto = 0;
         /// <summary>
         /// 音频调谐
         /// </summary>
-        public byte VolumnAuto
+        public byte VolumeAuto
         {
-            get { return volumnAuto; }
+            get { return volumeAuto; }
             set
             {
                 if (value > 1)
                     value = 0;
 
-                volumnAuto = value;
-                NotifyPropertyChanged("VolumnAuto");
+                volumeAuto = value;
+                NotifyPropertyChanged("VolumeAuto");
             }
         }
 

@@ -1271,76 +1271,76 @@ namespace CPS_NoneDisplay.Data
         }
 
         /// <summary>
-        /// The property keeps the spelling MearsureFreq, and the change name passed matches it.
+        /// The property keeps the spelling MeasureFreq, and the change name passed matches it.
         /// Renaming the property means updating that string as well.
         /// </summary>
-        bool mearsureFreq = false;
+        bool measureFreq = false;
         /// <summary>
         /// 测试信道
         /// </summary>
-        public bool MearsureFreq
+        public bool MeasureFreq
         {
-            get { return mearsureFreq; }
+            get { return measureFreq; }
             set
             {
-                mearsureFreq = value;
-                NotifyPropertyChanged("MearsureFreq");
+                measureFreq = value;
+                NotifyPropertyChanged("MeasureFreq");
             }
         }
 
-        bool mearsureFreq1 = false;
+        bool measureFreq1 = false;
         /// <summary>
         /// 测试信道1
         /// </summary>
-        public bool MearsureFreq1
+        public bool MeasureFreq1
         {
-            get { return mearsureFreq1; }
+            get { return measureFreq1; }
             set
             {
-                mearsureFreq1 = value;
-                NotifyPropertyChanged("MearsureFreq1");
+                measureFreq1 = value;
+                NotifyPropertyChanged("MeasureFreq1");
             }
         }
 
-        bool mearsureFreq2 = false;
+        bool measureFreq2 = false;
         /// <summary>
         /// 测试信道2
         /// </summary>
-        public bool MearsureFreq2
+        public bool MeasureFreq2
         {
-            get { return mearsureFreq2; }
+            get { return measureFreq2; }
             set
             {
-                mearsureFreq2 = value;
-                NotifyPropertyChanged("MearsureFreq2");
+                measureFreq2 = value;
+                NotifyPropertyChanged("MeasureFreq2");
             }
         }
 
-        bool mearsureFreq3 = false;
+        bool measureFreq3 = false;
         /// <summary>
         /// 测试信道3
         /// </summary>
-        public bool MearsureFreq3
+        public bool MeasureFreq3
         {
-            get { return mearsureFreq3; }
+            get { return measureFreq3; }
             set
             {
-                mearsureFreq3 = value;
-                NotifyPropertyChanged("MearsureFreq3");
+                measureFreq3 = value;
+                NotifyPropertyChanged("MeasureFreq3");
             }
         }
 
-        bool mearsureFreq4 = false;
+        bool measureFreq4 = false;
         /// <summary>
         /// 测试信道4
         /// </summary>
-        public bool MearsureFreq4
+        public bool MeasureFreq4
         {
-            get { return mearsureFreq4; }
+            get { return measureFreq4; }
             set
             {
-                mearsureFreq4 = value;
-                NotifyPropertyChanged("MearsureFreq4");
+                measureFreq4 = value;
+                NotifyPropertyChanged("MeasureFreq4");
             }
         }
 

@@ -494,10 +494,10 @@ namespace CPS_NoneDisplay.Data
 							eepAddr = ANABASICOFFSET;//0x48
 							// The stop address grows 64 bytes per enabled channel past 16: 16
 							// channels give 0xCF8, 32 give 0x10F8.
-							eepEndAddr = (ushort)(0xCF8 + (FormMain.g_EnalbeChannelNum - 16) * 64); // 更新数组修改地址
+							eepEndAddr = (ushort)(0xCF8 + (FormMain.g_EnableChannelNum - 16) * 64); // 更新数组修改地址
 							// With 16 enabled channels: (0x900 + 16 * 64) / 240 = 3328 / 240 = 13
 							// in integer division, plus 1 gives 14.
-							totel1 = 1 + ((NEWCHANNELLISTOFFSET + (FormMain.g_EnalbeChannelNum) * 64)) / write_count;	//VFO数据数量+VFO数据数据量*信道长度/每次传输数量+1
+							totel1 = 1 + ((NEWCHANNELLISTOFFSET + (FormMain.g_EnableChannelNum) * 64)) / write_count;	//VFO数据数量+VFO数据数据量*信道长度/每次传输数量+1
 							bufDataIdx = 0x48; // 更新数组修改地址
 						}
 						write_cmd[2] = (byte)eepAddr;
@@ -509,8 +509,8 @@ namespace CPS_NoneDisplay.Data
 					case WRITETYPE.WRITETYPE_ALL:
 						{
 							eepAddr = 0x40;
-							eepEndAddr = (ushort)(0xCF8 + (FormMain.g_EnalbeChannelNum - 16) * 64); // 更新数组修改地址
-							totel1 = 1 + ((NEWCHANNELLISTOFFSET + (FormMain.g_EnalbeChannelNum) * 64)) / write_count;	//VFO数据数量+VFO数据数据量*信道长度/每次传输数量+1
+							eepEndAddr = (ushort)(0xCF8 + (FormMain.g_EnableChannelNum - 16) * 64); // 更新数组修改地址
+							totel1 = 1 + ((NEWCHANNELLISTOFFSET + (FormMain.g_EnableChannelNum) * 64)) / write_count;	//VFO数据数量+VFO数据数据量*信道长度/每次传输数量+1
 							bufDataIdx = 0x40; // 更新数组修改地址
 						}
 						write_cmd[2] = (byte)eepAddr;
@@ -2573,10 +2573,10 @@ namespace CPS_NoneDisplay.Data
 			List<byte> soundLogData = new List<byte>();
 			byte[] tmp = new byte[64];
 
-			// ToneQuality takes bit 0 of the byte at 0x40 and VolumnAuto its bit 1, the same
+			// ToneQuality takes bit 0 of the byte at 0x40 and VolumeAuto its bit 1, the same
 			// packing AppdataToRecdataBuf writes.
 			bufForData.intercomBasicInfo.ToneQuality = (byte)(bufDataApplication[0x40] & 0x01);
-			bufForData.intercomBasicInfo.VolumnAuto = (byte)((bufDataApplication[0x40] & 0x02) >> 1);
+			bufForData.intercomBasicInfo.VolumeAuto = (byte)((bufDataApplication[0x40] & 0x02) >> 1);
 			bufForData.intercomBasicInfo.SingleCallTimeOut = bufDataApplication[0x41];
 			bufForData.intercomBasicInfo.TxVolume = bufDataApplication[0x42];
 			bufForData.intercomBasicInfo.RxVolume = bufDataApplication[0x43];
@@ -2664,11 +2664,11 @@ namespace CPS_NoneDisplay.Data
 			bufForData.vfoChannelInfo.Sq = bufDataApplication[0x105];
 			bufForData.vfoChannelInfo.BandWide = bufDataApplication[0x106];
 			// Byte 0x107 packs four flags: bit 0 Scramble, bit 1 Compander, bit 2
-			// FrequencyHopping, bit 3 MearsureFreq.
+			// FrequencyHopping, bit 3 MeasureFreq.
 			bufForData.vfoChannelInfo.Scramble = ((bufDataApplication[0x107] & 0x01) != 0);
 			bufForData.vfoChannelInfo.Compander = ((bufDataApplication[0x107] >> 1 & 0x01) != 0);
 			bufForData.vfoChannelInfo.FrequencyHopping = ((bufDataApplication[0x107] >> 2 & 0x01) != 0);
-			bufForData.vfoChannelInfo.MearsureFreq = ((bufDataApplication[0x107] >> 3 & 0x01) != 0);
+			bufForData.vfoChannelInfo.MeasureFreq = ((bufDataApplication[0x107] >> 3 & 0x01) != 0);
 			// The 13 bytes at 0x108 are read as text in the system default code page and cut at
 			// the first NUL.
 			code = Encoding.Default.GetString(bufDataApplication, 0x108, 13);
@@ -2809,7 +2809,7 @@ namespace CPS_NoneDisplay.Data
 				bufForData.channelInfo[i0].Scramble = ((bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x27] & 0x01) != 0);
 				bufForData.channelInfo[i0].Compander = ((bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x27] >> 1 & 0x01) != 0);
 				bufForData.channelInfo[i0].FrequencyHopping = ((bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x27] >> 2 & 0x01) != 0);
-				bufForData.channelInfo[i0].MearsureFreq = ((bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x27] >> 3 & 0x01) != 0);
+				bufForData.channelInfo[i0].MeasureFreq = ((bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x27] >> 3 & 0x01) != 0);
 				code = "";
 				// The 13-byte code is rendered as 26 uppercase hex digits, two per byte.
 				for (int i = 0; i < 13; i++)
@@ -2859,7 +2859,7 @@ namespace CPS_NoneDisplay.Data
 			bufForData.vfoChannelInfo.Scramble1 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] & 0x01) != 0);
 			bufForData.vfoChannelInfo.Compander1 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 1 & 0x01) != 0);
 			bufForData.vfoChannelInfo.FrequencyHopping1 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 2 & 0x01) != 0);
-			bufForData.vfoChannelInfo.MearsureFreq1 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 3 & 0x01) != 0);
+			bufForData.vfoChannelInfo.MeasureFreq1 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 3 & 0x01) != 0);
 			code = "";
 			try
 			{
@@ -2908,7 +2908,7 @@ namespace CPS_NoneDisplay.Data
 			bufForData.vfoChannelInfo.Scramble2 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] & 0x01) != 0);
 			bufForData.vfoChannelInfo.Compander2 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 1 & 0x01) != 0);
 			bufForData.vfoChannelInfo.FrequencyHopping2 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 2 & 0x01) != 0);
-			bufForData.vfoChannelInfo.MearsureFreq2 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 3 & 0x01) != 0);
+			bufForData.vfoChannelInfo.MeasureFreq2 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 3 & 0x01) != 0);
 			code = "";
 			try
 			{
@@ -2957,7 +2957,7 @@ namespace CPS_NoneDisplay.Data
 			bufForData.vfoChannelInfo.Scramble3 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] & 0x01) != 0);
 			bufForData.vfoChannelInfo.Compander3 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 1 & 0x01) != 0);
 			bufForData.vfoChannelInfo.FrequencyHopping3 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 2 & 0x01) != 0);
-			bufForData.vfoChannelInfo.MearsureFreq3 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 3 & 0x01) != 0);
+			bufForData.vfoChannelInfo.MeasureFreq3 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 3 & 0x01) != 0);
 			code = "";
 			try
 			{
@@ -3006,7 +3006,7 @@ namespace CPS_NoneDisplay.Data
 			bufForData.vfoChannelInfo.Scramble4 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] & 0x01) != 0);
 			bufForData.vfoChannelInfo.Compander4 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 1 & 0x01) != 0);
 			bufForData.vfoChannelInfo.FrequencyHopping4 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 2 & 0x01) != 0);
-			bufForData.vfoChannelInfo.MearsureFreq4 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 3 & 0x01) != 0);
+			bufForData.vfoChannelInfo.MeasureFreq4 = ((bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] >> 3 & 0x01) != 0);
 			code = "";
 			try
 			{
@@ -3166,7 +3166,7 @@ namespace CPS_NoneDisplay.Data
 				bufForData.channelInfo[i1].Scramble = ((bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x27] & 0x01) != 0);
 				bufForData.channelInfo[i1].Compander = ((bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x27] >> 1 & 0x01) != 0);
 				bufForData.channelInfo[i1].FrequencyHopping = ((bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x27] >> 2 & 0x01) != 0);
-				bufForData.channelInfo[i1].MearsureFreq = ((bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x27] >> 3 & 0x01) != 0);
+				bufForData.channelInfo[i1].MeasureFreq = ((bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x27] >> 3 & 0x01) != 0);
 				code = "";
 				for (int i = 0; i < 13; i++)
 				{
@@ -3235,8 +3235,8 @@ namespace CPS_NoneDisplay.Data
 			// 0xE0, the four VFO records at 0x800, the enable bitmap at 0x900 and every channel
 			// record from 0x940. writeInfo later sends slices of the result.
 			bufDataApplication[0x40] = appData.intercomBasicInfo.ToneQuality;
-			// ToneQuality and VolumnAuto share 0x40, VolumnAuto in bit 1.
-			bufDataApplication[0x40] |= (byte)((appData.intercomBasicInfo.VolumnAuto) << 1);
+			// ToneQuality and VolumeAuto share 0x40, VolumeAuto in bit 1.
+			bufDataApplication[0x40] |= (byte)((appData.intercomBasicInfo.VolumeAuto) << 1);
 			bufDataApplication[0x41] = appData.intercomBasicInfo.SingleCallTimeOut;
 			bufDataApplication[0x42] = appData.intercomBasicInfo.TxVolume;
 			bufDataApplication[0x43] = appData.intercomBasicInfo.RxVolume;
@@ -3344,7 +3344,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[0x107] |= (Byte)(appData.vfoChannelInfo.Scramble ? 0x01 : 0x00);
 			bufDataApplication[0x107] |= (Byte)((appData.vfoChannelInfo.Compander ? 0x01 : 0x00) << 1);
 			bufDataApplication[0x107] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping ? 0x01 : 0x00) << 2);
-			bufDataApplication[0x107] |= (Byte)((appData.vfoChannelInfo.MearsureFreq ? 0x01 : 0x00) << 3);
+			bufDataApplication[0x107] |= (Byte)((appData.vfoChannelInfo.MeasureFreq ? 0x01 : 0x00) << 3);
 			// Code text bytes in the system default code page, zero-filled up to 24 bytes from
 			// 0x108.
 			tmp = Encoding.Default.GetBytes(appData.vfoChannelInfo.Code);
@@ -3399,7 +3399,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)(appData.vfoChannelInfo.Scramble1 ? 0x01 : 0x00);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander1 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping1 ? 0x01 : 0x00) << 2);
-			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq1 ? 0x01 : 0x00) << 3);
+			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MeasureFreq1 ? 0x01 : 0x00) << 3);
 			tmp = codeToBytes(appData.vfoChannelInfo.Code1);
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
@@ -3448,7 +3448,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)(appData.vfoChannelInfo.Scramble2 ? 0x01 : 0x00);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander2 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping2 ? 0x01 : 0x00) << 2);
-			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq2 ? 0x01 : 0x00) << 3);
+			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MeasureFreq2 ? 0x01 : 0x00) << 3);
 			tmp = codeToBytes(appData.vfoChannelInfo.Code2);
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
@@ -3497,7 +3497,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)(appData.vfoChannelInfo.Scramble3 ? 0x01 : 0x00);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander3 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping3 ? 0x01 : 0x00) << 2);
-			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq3 ? 0x01 : 0x00) << 3);
+			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MeasureFreq3 ? 0x01 : 0x00) << 3);
 			tmp = codeToBytes(appData.vfoChannelInfo.Code3);
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
@@ -3546,7 +3546,7 @@ namespace CPS_NoneDisplay.Data
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)(appData.vfoChannelInfo.Scramble4 ? 0x01 : 0x00);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.Compander4 ? 0x01 : 0x00) << 1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.FrequencyHopping4 ? 0x01 : 0x00) << 2);
-			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MearsureFreq4 ? 0x01 : 0x00) << 3);
+			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x27] |= (Byte)((appData.vfoChannelInfo.MeasureFreq4 ? 0x01 : 0x00) << 3);
 			tmp = codeToBytes(appData.vfoChannelInfo.Code4);
 			Array.Copy(tmp, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x28, tmp.Length);
 			if (tmp.Length < 24)
@@ -3697,7 +3697,7 @@ namespace CPS_NoneDisplay.Data
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x27] |= (Byte)(appData.channelInfo[i].Scramble ? 0x01 : 0x00);
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x27] |= (Byte)((appData.channelInfo[i].Compander ? 0x01 : 0x00) << 1);
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x27] |= (Byte)((appData.channelInfo[i].FrequencyHopping ? 0x01 : 0x00) << 2);
-				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x27] |= (Byte)((appData.channelInfo[i].MearsureFreq ? 0x01 : 0x00) << 3);
+				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x27] |= (Byte)((appData.channelInfo[i].MeasureFreq ? 0x01 : 0x00) << 3);
 				// The code must be hex text: it is left-padded with '0' to 26 characters and
 				// parsed two digits per byte into 13 bytes, so "1A2B" ends up as 0x1A and 0x2B in
 				// the last two. Only the first 26 characters are used. The remaining 11 bytes up

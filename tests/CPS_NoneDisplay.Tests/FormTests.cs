@@ -42,7 +42,7 @@ namespace CPS_NoneDisplay.Tests
             Control<ComboBox>("comboBox_PlatformSw").SelectedIndex = 1;
             Control<TabControl>("tabControl_MainMenu").SelectedTab = Control<TabPage>("tabPage_IntercomSet");
             Control<ComboBox>("comboBox_TxVolume").SelectedIndex = 4;
-            Control<CheckBox>("checkBox_VolumnAuto").Checked = true;
+            Control<CheckBox>("checkBox_VolumeAuto").Checked = true;
             Control<TabControl>("tabControl_MainMenu").SelectedTab = Control<TabPage>("tabPage_AnaSet");
             Control<TabControl>("tabControl_Ana").SelectedTab = Control<TabPage>("tabPage_AnaFunc");
             Control<ComboBox>("comboBox_TxTimeOut").SelectedIndex = 5;
@@ -52,7 +52,7 @@ namespace CPS_NoneDisplay.Tests
             Assert.Equal(4, data.intercomBasicInfo.TxVolume);
             Assert.Equal(5, data.anaBasicInfo.TxTimeOut);
             Assert.True(data.anaBasicInfo.AirborneFreq);
-            Assert.Equal(1, data.intercomBasicInfo.VolumnAuto);
+            Assert.Equal(1, data.intercomBasicInfo.VolumeAuto);
         }
 
         [Fact]

@@ -63,7 +63,7 @@ namespace CPS_NoneDisplay.Tests
             FormMain.portName = Radio.Port;
             FormMain.Password = "7777";
             FormMain.Platform = 0;
-            FormMain.channelNum = FormMain.g_EnalbeChannelNum = 16;
+            FormMain.channelNum = FormMain.g_EnableChannelNum = 16;
             FormMain.WriteNewPwdFlg = false;
             FormMain.NewPassword = FormMain.writeCode = FormMain.writePWD = "";
             FormMain.loginFlg = false;
@@ -122,13 +122,13 @@ namespace CPS_NoneDisplay.Tests
             {
                 var d = new DataApplication();
                 IntercomBasicInfo i = d.intercomBasicInfo;
-                i.ToneQuality = 1; i.VolumnAuto = 1; i.SingleCallTimeOut = 7; i.TxVolume = 5; i.RxVolume = 2; i.NetworkSet = 1;
+                i.ToneQuality = 1; i.VolumeAuto = 1; i.SingleCallTimeOut = 7; i.TxVolume = 5; i.RxVolume = 2; i.NetworkSet = 1;
                 d.radioBasicSetInfo.BackLightTime = 5;
                 d.radioFuncSetInfo.TimeZone = 8;
                 Assert.Equal(RESULT_STATE.SUCCESS, Write(WRITETYPE.WRITETYPE_NET, d));
                 DataApplication r = ReadAll();
                 IntercomBasicInfo o = r.intercomBasicInfo;
-                Assert.Equal(new byte[] { 1, 1, 7, 5, 2, 1, 5, 8 }, new[] { o.ToneQuality, o.VolumnAuto, o.SingleCallTimeOut,
+                Assert.Equal(new byte[] { 1, 1, 7, 5, 2, 1, 5, 8 }, new[] { o.ToneQuality, o.VolumeAuto, o.SingleCallTimeOut,
                     o.TxVolume, o.RxVolume, o.NetworkSet, r.radioBasicSetInfo.BackLightTime, r.radioFuncSetInfo.TimeZone });
             }
         }
@@ -169,7 +169,7 @@ namespace CPS_NoneDisplay.Tests
             using (new Radio("--password 7777"))
             {
                 FormMain.channelNum = 255;
-                FormMain.g_EnalbeChannelNum = 254;   // what GetEnableChannelNum gives with the last one in use
+                FormMain.g_EnableChannelNum = 254;   // what GetEnableChannelNum gives with the last one in use
                 var d = new DataApplication();
                 Channel(d.channelInfo[254], "Last", "145.500000", "145.500000", "关闭", "关闭");
                 Assert.Equal(RESULT_STATE.SUCCESS, Write(WRITETYPE.WRITETYPE_ANA, d));

@@ -19,7 +19,7 @@ namespace CPS_NoneDisplay
         /// Channels in the table (16 to 128), and the index of the last channel a write carries.
         /// </summary>
         public static int channelNum = 16;
-        public static int g_EnalbeChannelNum;
+        public static int g_EnableChannelNum;
         private int channelNumCopy;
         /// <summary>
         /// Customer password sent before each read or write, and the new one sent after it when

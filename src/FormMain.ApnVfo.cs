@@ -48,7 +48,7 @@ namespace CPS_NoneDisplay
                 comboBox_Save.Items.Add("高性能");
                 comboBox_Save.Items.Add("标准");
                 comboBox_Save.Items.Add("省电");
-                checkBox_VolumnAuto.Visible = false;
+                checkBox_VolumeAuto.Visible = false;
                 label_ToneQuality.Visible = false;
                 comboBox_ToneQuality.Visible = false;
                 // This variant lists only three power-save options. A stored value above 2 would
@@ -92,7 +92,7 @@ namespace CPS_NoneDisplay
                 comboBox_Save.Items.Add("标准");
                 comboBox_Save.Items.Add("省电");
                 comboBox_Save.Items.Add("自动");
-                checkBox_VolumnAuto.Visible = true;
+                checkBox_VolumeAuto.Visible = true;
                 label_ToneQuality.Visible = true;
                 comboBox_ToneQuality.Visible = true;
                 // This variant adds a fourth "auto" option, so only values above 3 are reset.

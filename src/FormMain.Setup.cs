@@ -235,7 +235,7 @@ namespace CPS_NoneDisplay
         /// <summary>
         /// CPS与机型通讯数据：接收数据与控件交互显示
         /// </summary>
-        private void bingDingTheControls()
+        private void bindTheControls()
         {
             #region ——机器设置数据交互
             // Each binding writes back to its data object on every change of the bound control
@@ -284,7 +284,7 @@ namespace CPS_NoneDisplay
             comboBox_RxVolume.DataBindings.Add("SelectedIndex", dataApplication.intercomBasicInfo, "RxVolume", false, DataSourceUpdateMode.OnPropertyChanged);
             comboBox_NetworkSet.DataBindings.Add("SelectedIndex", dataApplication.intercomBasicInfo, "NetworkSet", false, DataSourceUpdateMode.OnPropertyChanged);
             comboBox_SwitchPlatform.DataBindings.Add("SelectedIndex", dataApplication.intercomBasicInfo, "SwitchPlatform", false, DataSourceUpdateMode.OnPropertyChanged);
-            checkBox_VolumnAuto.DataBindings.Add("Checked", dataApplication.intercomBasicInfo, "VolumnAuto", false, DataSourceUpdateMode.OnPropertyChanged);
+            checkBox_VolumeAuto.DataBindings.Add("Checked", dataApplication.intercomBasicInfo, "VolumeAuto", false, DataSourceUpdateMode.OnPropertyChanged);
             #endregion
 
             #region ——VFO数据
@@ -353,11 +353,11 @@ namespace CPS_NoneDisplay
             checkBox_Compander4.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "Compander4", false, DataSourceUpdateMode.OnPropertyChanged);
 
             // The property string must match the name in the data class exactly as written there.
-            checkBox_MeasureCode.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MearsureFreq", false, DataSourceUpdateMode.OnPropertyChanged);
-            checkBox_MeasureCode1.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MearsureFreq1", false, DataSourceUpdateMode.OnPropertyChanged);
-            checkBox_MeasureCode2.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MearsureFreq2", false, DataSourceUpdateMode.OnPropertyChanged);
-            checkBox_MeasureCode3.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MearsureFreq3", false, DataSourceUpdateMode.OnPropertyChanged);
-            checkBox_MeasureCode4.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MearsureFreq4", false, DataSourceUpdateMode.OnPropertyChanged);
+            checkBox_MeasureCode.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MeasureFreq", false, DataSourceUpdateMode.OnPropertyChanged);
+            checkBox_MeasureCode1.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MeasureFreq1", false, DataSourceUpdateMode.OnPropertyChanged);
+            checkBox_MeasureCode2.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MeasureFreq2", false, DataSourceUpdateMode.OnPropertyChanged);
+            checkBox_MeasureCode3.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MeasureFreq3", false, DataSourceUpdateMode.OnPropertyChanged);
+            checkBox_MeasureCode4.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "MeasureFreq4", false, DataSourceUpdateMode.OnPropertyChanged);
 
             checkBox_FrequencyHopping.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "FrequencyHopping", false, DataSourceUpdateMode.OnPropertyChanged);
             checkBox_FrequencyHopping1.DataBindings.Add("Checked", dataApplication.vfoChannelInfo, "FrequencyHopping1", false, DataSourceUpdateMode.OnPropertyChanged);

@@ -163,7 +163,7 @@ namespace CPS_NoneDisplay
                                 this.dataGridView1.Rows[idx].Cells[10].Value = dataApplication.channelInfo[idx].Scramble;
                                 this.dataGridView1.Rows[idx].Cells[11].Value = dataApplication.channelInfo[idx].Compander;
                                 this.dataGridView1.Rows[idx].Cells[12].Value = dataApplication.channelInfo[idx].FrequencyHopping;
-                                this.dataGridView1.Rows[idx].Cells[13].Value = dataApplication.channelInfo[idx].MearsureFreq;
+                                this.dataGridView1.Rows[idx].Cells[13].Value = dataApplication.channelInfo[idx].MeasureFreq;
                                 this.dataGridView1.Rows[idx].Cells[14].Value = dataApplication.channelInfo[idx].Code;
                                 this.dataGridView1.Rows[idx].Cells[15].Value = ("CH-" + (idx + 1).ToString().PadLeft(3, '0'));
                                 dataApplication.channelInfo[idx].ChName = this.dataGridView1.Rows[idx].Cells[15].Value.ToString();
@@ -369,7 +369,7 @@ namespace CPS_NoneDisplay
                         dataApplication.channelInfo[idx].FrequencyHopping = (Boolean)(this.dataGridView1.CurrentCell.Value);
                         break;
                     case 13:
-                        dataApplication.channelInfo[idx].MearsureFreq = (Boolean)(this.dataGridView1.CurrentCell.Value);
+                        dataApplication.channelInfo[idx].MeasureFreq = (Boolean)(this.dataGridView1.CurrentCell.Value);
                         break;
                     case 14:
                         if (this.dataGridView1.CurrentCell.Value == null)
@@ -447,10 +447,10 @@ namespace CPS_NoneDisplay
             {
                 if ((!string.IsNullOrEmpty(dataApplication.channelInfo[i].RxFreq)) && (!string.IsNullOrEmpty(dataApplication.channelInfo[i].TxFreq)))
                 {
-                    g_EnalbeChannelNum = i;
+                    g_EnableChannelNum = i;
                 }
             }
-            return (g_EnalbeChannelNum + 1);
+            return (g_EnableChannelNum + 1);
         }
         #endregion
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace CPS_NoneDisplay.Tools
 {
-    public static class CommonFuncticon
+    public static class CommonFunction
     {
         /// <summary>
         /// The tone codes the tone lists offer: off, the CTCSS tones in Hz with one decimal, then

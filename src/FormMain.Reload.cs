@@ -26,7 +26,7 @@ namespace CPS_NoneDisplay
 			this.dataApplication.intercomBasicInfo.SwitchPlatform = dat.intercomBasicInfo.SwitchPlatform;
 			this.dataApplication.intercomBasicInfo.EarphoneVolume = dat.intercomBasicInfo.EarphoneVolume;
 			this.dataApplication.intercomBasicInfo.SpkVolume = dat.intercomBasicInfo.SpkVolume;
-			this.dataApplication.intercomBasicInfo.VolumnAuto = dat.intercomBasicInfo.VolumnAuto;
+			this.dataApplication.intercomBasicInfo.VolumeAuto = dat.intercomBasicInfo.VolumeAuto;
 			this.dataApplication.anaBasicInfo.Scan = dat.anaBasicInfo.Scan;
 			this.dataApplication.anaBasicInfo.ChannelMode = dat.anaBasicInfo.ChannelMode;
 			this.dataApplication.anaBasicInfo.SingleToneFrequency = dat.anaBasicInfo.SingleToneFrequency;
@@ -86,7 +86,7 @@ namespace CPS_NoneDisplay
 				this.dataApplication.channelInfo[i].Sq = dat.channelInfo[i].Sq;
 				this.dataApplication.channelInfo[i].BandWide = dat.channelInfo[i].BandWide;
 				this.dataApplication.channelInfo[i].Scramble = dat.channelInfo[i].Scramble;
-				this.dataApplication.channelInfo[i].MearsureFreq = dat.channelInfo[i].MearsureFreq;
+				this.dataApplication.channelInfo[i].MeasureFreq = dat.channelInfo[i].MeasureFreq;
 				this.dataApplication.channelInfo[i].FrequencyHopping = dat.channelInfo[i].FrequencyHopping;
 				this.dataApplication.channelInfo[i].Compander = dat.channelInfo[i].Compander;
 				this.dataApplication.channelInfo[i].Code = dat.channelInfo[i].Code;
@@ -161,11 +161,11 @@ namespace CPS_NoneDisplay
 			this.dataApplication.vfoChannelInfo.Scramble2 = dat.vfoChannelInfo.Scramble2;
 			this.dataApplication.vfoChannelInfo.Scramble3 = dat.vfoChannelInfo.Scramble3;
 			this.dataApplication.vfoChannelInfo.Scramble4 = dat.vfoChannelInfo.Scramble4;
-			this.dataApplication.vfoChannelInfo.MearsureFreq = dat.vfoChannelInfo.MearsureFreq;
-			this.dataApplication.vfoChannelInfo.MearsureFreq1 = dat.vfoChannelInfo.MearsureFreq1;
-			this.dataApplication.vfoChannelInfo.MearsureFreq2 = dat.vfoChannelInfo.MearsureFreq2;
-			this.dataApplication.vfoChannelInfo.MearsureFreq3 = dat.vfoChannelInfo.MearsureFreq3;
-			this.dataApplication.vfoChannelInfo.MearsureFreq4 = dat.vfoChannelInfo.MearsureFreq4;
+			this.dataApplication.vfoChannelInfo.MeasureFreq = dat.vfoChannelInfo.MeasureFreq;
+			this.dataApplication.vfoChannelInfo.MeasureFreq1 = dat.vfoChannelInfo.MeasureFreq1;
+			this.dataApplication.vfoChannelInfo.MeasureFreq2 = dat.vfoChannelInfo.MeasureFreq2;
+			this.dataApplication.vfoChannelInfo.MeasureFreq3 = dat.vfoChannelInfo.MeasureFreq3;
+			this.dataApplication.vfoChannelInfo.MeasureFreq4 = dat.vfoChannelInfo.MeasureFreq4;
 			this.dataApplication.vfoChannelInfo.FrequencyHopping = dat.vfoChannelInfo.FrequencyHopping;
 			this.dataApplication.vfoChannelInfo.FrequencyHopping1 = dat.vfoChannelInfo.FrequencyHopping1;
 			this.dataApplication.vfoChannelInfo.FrequencyHopping2 = dat.vfoChannelInfo.FrequencyHopping2;
@@ -226,7 +226,7 @@ namespace CPS_NoneDisplay
 					{
 						// There must be one value per grid column, sixteen in all. Positions 10 to
 						// 13 are false because those cells take the boolean Scramble, Compander,
-						// FrequencyHopping and MearsureFreq values.
+						// FrequencyHopping and MeasureFreq values.
 						object[] value = new object[]
 						{
 							(i + 1).ToString(),
@@ -276,7 +276,7 @@ namespace CPS_NoneDisplay
 						this.dataGridView1.Rows[i].Cells[10].Value = this.dataApplication.channelInfo[i].Scramble;
 						this.dataGridView1.Rows[i].Cells[11].Value = this.dataApplication.channelInfo[i].Compander;
 						this.dataGridView1.Rows[i].Cells[12].Value = this.dataApplication.channelInfo[i].FrequencyHopping;
-						this.dataGridView1.Rows[i].Cells[13].Value = this.dataApplication.channelInfo[i].MearsureFreq;
+						this.dataGridView1.Rows[i].Cells[13].Value = this.dataApplication.channelInfo[i].MeasureFreq;
 						this.dataGridView1.Rows[i].Cells[14].Value = this.dataApplication.channelInfo[i].Code;
 						if (this.dataApplication.channelInfo[i].ChName == "")
 						{

@@ -684,7 +684,7 @@ namespace CPS_NoneDisplay
                 temp[i].Scramble = dataApplication.channelInfo[i].Scramble;
                 temp[i].Compander = dataApplication.channelInfo[i].Compander;
                 temp[i].FrequencyHopping = dataApplication.channelInfo[i].FrequencyHopping;
-                temp[i].MearsureFreq = dataApplication.channelInfo[i].MearsureFreq;
+                temp[i].MeasureFreq = dataApplication.channelInfo[i].MeasureFreq;
                 temp[i].Code = dataApplication.channelInfo[i].Code;
                 temp[i].ChName = dataApplication.channelInfo[i].ChName;
             }
