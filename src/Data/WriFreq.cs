@@ -57,7 +57,7 @@ namespace CPS_NoneDisplay.Data
 		public bool model_pd = true;
 		private bool single_comport = false;
 		public int progressV = 96;
-		private bool sppd = false;
+		private bool headerReceived = false;
 		// 控制频率相关字段
 		private int packetPageLen = 0;
 		private int times = 1;
@@ -187,7 +187,7 @@ namespace CPS_NoneDisplay.Data
 		private byte[] read_Version_cmd = { 0x53, 0x59, 0x00, 0x00, 0x69, 0x02, 0x01, 0x00 }; 	//版本号
 
 		/// <summary>
-		/// Text probe that wirteCode, wirteApn, wirteUrl, readCode and readApn send first; each
+		/// Text probe that writeCode, writeApn, writeUrl, readCode and readApn send first; each
 		/// continues only when the reply's first four bytes read "XYOK".
 		/// </summary>
 		private byte[] searchCom_cmd = Encoding.ASCII.GetBytes("AT+XY=?\r\n");//搜索COM口
@@ -195,9 +195,9 @@ namespace CPS_NoneDisplay.Data
 		//编辑账户关联码
 		private byte[] writeOpen_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=1," + FormMain.writeCode.PadRight(19, '\0') + "\r\n");
 		/// <summary>
-		/// wirteCode replaces this with a different fixed command before use.
+		/// writeCode replaces this with a different fixed command before use.
 		/// </summary>
-		private byte[] writeColse_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=0,0000000000000000000\r\n");
+		private byte[] writeClose_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=0,0000000000000000000\r\n");
 		/// <summary>
 		/// Query sent by readCode; its reply starts with a flag byte followed by the account code.
 		/// </summary>
@@ -264,7 +264,7 @@ namespace CPS_NoneDisplay.Data
 			0xFF
 		};
 
-		private byte[] TabelEndCommucation = new byte[4] { 0x45, 0x4E, 0x44, (byte)'#' };	//通讯异常退出
+		private byte[] TableEndCommunication = new byte[4] { 0x45, 0x4E, 0x44, (byte)'#' };	//通讯异常退出
 
 		// 等待超时定时器
 		private System.Timers.Timer timer;
@@ -319,12 +319,12 @@ namespace CPS_NoneDisplay.Data
 		public ushort eepEndAddr = 0x380;
 		public ushort eepAddr1 = 0x3E0;
 		/// <summary>
-		/// totel1 is the block estimate DoIt computes for a write; totel counts blocks acknowledged
+		/// total1 is the block estimate DoIt computes for a write; total counts blocks acknowledged
 		/// by readInfo or writeInfo, excluding the final one. Both are public for callers.
 		/// </summary>
-		public int totel1 = 472;
-		public int totel2 = 472;
-		public int totel = 0;
+		public int total1 = 472;
+		public int total2 = 472;
+		public int total = 0;
 		/// <summary>
 		/// Field initializers run before this body, including the one that builds writeOpen_cmd
 		/// from FormMain.writeCode with PadRight, so that value must not be null at construction.
@@ -372,7 +372,7 @@ namespace CPS_NoneDisplay.Data
 		{
 			// len is an end index, not a count: the XOR runs over indices offset to len - 1. With
 			// offset 2 and len 8 it combines bytes 2 to 7.
-			byte res = (byte)buf[offset];
+			byte res = buf[offset];
 			for (int i = offset + 1; i < len; i++)
 			{
 				res = (byte)(res ^ buf[i]);
@@ -497,8 +497,8 @@ namespace CPS_NoneDisplay.Data
 							eepEndAddr = (ushort)(0xCF8 + (FormMain.g_EnableChannelNum - 16) * 64); // 更新数组修改地址
 							// With 16 enabled channels: (0x900 + 16 * 64) / 240 = 3328 / 240 = 13
 							// in integer division, plus 1 gives 14.
-							totel1 = 1 + ((NEWCHANNELLISTOFFSET + (FormMain.g_EnableChannelNum) * 64)) / write_count;	//VFO数据数量+VFO数据数据量*信道长度/每次传输数量+1
-							bufDataIdx = 0x48; // 更新数组修改地址
+							total1 = 1 + ((NEWCHANNELLISTOFFSET + (FormMain.g_EnableChannelNum) * 64)) / write_count;	//VFO数据数量+VFO数据数据量*信道长度/每次传输数量+1
+							bufDataIdx = ANABASICOFFSET; // 更新数组修改地址
 						}
 						write_cmd[2] = (byte)eepAddr;
 						write_cmd[3] = (byte)(eepAddr >> 8);
@@ -510,7 +510,7 @@ namespace CPS_NoneDisplay.Data
 						{
 							eepAddr = 0x40;
 							eepEndAddr = (ushort)(0xCF8 + (FormMain.g_EnableChannelNum - 16) * 64); // 更新数组修改地址
-							totel1 = 1 + ((NEWCHANNELLISTOFFSET + (FormMain.g_EnableChannelNum) * 64)) / write_count;	//VFO数据数量+VFO数据数据量*信道长度/每次传输数量+1
+							total1 = 1 + ((NEWCHANNELLISTOFFSET + (FormMain.g_EnableChannelNum) * 64)) / write_count;	//VFO数据数量+VFO数据数据量*信道长度/每次传输数量+1
 							bufDataIdx = 0x40; // 更新数组修改地址
 						}
 						write_cmd[2] = (byte)eepAddr;
@@ -578,7 +578,7 @@ namespace CPS_NoneDisplay.Data
 							{
 								if (type == 0)
 								{
-									if (wirteApn())
+									if (writeApn())
 									{
 										rst();
 										return RESULT_STATE.WRITECODESUCCESS;
@@ -586,7 +586,7 @@ namespace CPS_NoneDisplay.Data
 								}
 								else
 								{
-									if (wirteCode())
+									if (writeCode())
 									{
 										rst();
 										return RESULT_STATE.WRITECODESUCCESS;
@@ -644,7 +644,7 @@ namespace CPS_NoneDisplay.Data
 		/// <returns></returns>
 		public RESULT_STATE DoItUrl()
 		{
-			// Same flow as DoIt3 with wirteUrl as the write step; the read branch runs readCode,
+			// Same flow as DoIt3 with writeUrl as the write step; the read branch runs readCode,
 			// which fills the account code and its password, not the URL.
 			CurrentPortIdx = Array.IndexOf(Ports, FormMain.portName);
 			Traversal_flg = false;
@@ -661,7 +661,7 @@ namespace CPS_NoneDisplay.Data
 						{
 							if (checkPwd())
 							{
-								if (wirteUrl())
+								if (writeUrl())
 								{
 									rst();
 									return RESULT_STATE.WRITECODESUCCESS;
@@ -715,7 +715,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_READ1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(handshake_cmd, 0, handshake_cmd.Length);
 							state = STATE.STATE_READ2;
@@ -768,7 +768,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_PWD1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							// The length byte is the password length plus 2, counting the command
 							// byte and the checksum: a 4-character password gives 6, and the frame
@@ -789,10 +789,10 @@ namespace CPS_NoneDisplay.Data
 						case STATE.STATE_PWD2:
 							// Frame search: bytes are taken one at a time until an 'S'; an 'S'
 							// followed by 'Y' makes the next four bytes the header, whose last
-							// (index 5) is the reply length, and sppd records that the header is
+							// (index 5) is the reply length, and headerReceived records that the header is
 							// in. Later passes then skip this part and wait until packetPageLen
 							// bytes are buffered.
-							if (sp.IsOpen && !sppd && (sp.BytesToRead > 0))
+							if (sp.IsOpen && !headerReceived && (sp.BytesToRead > 0))
 							{
 								sp.Read(bufForReceiveData, 0, 1);
 								if (bufForReceiveData[0] != (byte)'S')
@@ -804,10 +804,10 @@ namespace CPS_NoneDisplay.Data
 								{
 									sp.Read(bufForReceiveData, 2, 4);
 									this.packetPageLen = bufForReceiveData[5];
-									sppd = true;
+									headerReceived = true;
 								}
 							}
-							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !sppd)
+							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !headerReceived)
 							{
 								break;
 							}
@@ -815,7 +815,7 @@ namespace CPS_NoneDisplay.Data
 							{
 								sp.Read(bufForReceiveData, 0, packetPageLen);
 								times = 2;
-								sppd = false;
+								headerReceived = false;
 							}
 							else if ((!single_comport || (times == 2)) && (sp.BytesToRead >= packetPageLen))
 							{
@@ -861,7 +861,7 @@ namespace CPS_NoneDisplay.Data
 							break;
 						case STATE.STATE_PWD3:
 							//选择操作写密码
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							// The frame is rebuilt from scratch with the same header bytes, a
 							// different command byte and FormMain.NewPassword, following the same
@@ -887,7 +887,7 @@ namespace CPS_NoneDisplay.Data
 							flagRetry = false;
 							break;
 						case STATE.STATE_PWD4:
-							if (sp.IsOpen && !sppd && (sp.BytesToRead > 0))
+							if (sp.IsOpen && !headerReceived && (sp.BytesToRead > 0))
 							{
 								sp.Read(bufForReceiveData, 0, 1);
 								if (bufForReceiveData[0] != (byte)'S')
@@ -899,10 +899,10 @@ namespace CPS_NoneDisplay.Data
 								{
 									sp.Read(bufForReceiveData, 2, 4);
 									this.packetPageLen = bufForReceiveData[5];
-									sppd = true;
+									headerReceived = true;
 								}
 							}
-							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !sppd)
+							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !headerReceived)
 							{
 								break;
 							}
@@ -910,7 +910,7 @@ namespace CPS_NoneDisplay.Data
 							{
 								sp.Read(bufForReceiveData, 0, packetPageLen);
 								times = 2;
-								sppd = false;
+								headerReceived = false;
 							}
 							else if ((!single_comport || (times == 2)) && (sp.BytesToRead >= packetPageLen))
 							{
@@ -951,7 +951,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_PWD1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							this.customerPwd_cmd.Add((byte)(Encoding.ASCII.GetBytes(PWD).Length + 2));
 							this.customerPwd_cmd.Add((byte)0x0D);
@@ -965,7 +965,7 @@ namespace CPS_NoneDisplay.Data
 							flagRetry = false;
 							break;
 						case STATE.STATE_PWD2:
-							if (sp.IsOpen && !sppd && (sp.BytesToRead > 0))
+							if (sp.IsOpen && !headerReceived && (sp.BytesToRead > 0))
 							{
 								sp.Read(bufForReceiveData, 0, 1);
 								if (bufForReceiveData[0] != (byte)'S')
@@ -977,10 +977,10 @@ namespace CPS_NoneDisplay.Data
 								{
 									sp.Read(bufForReceiveData, 2, 4);
 									this.packetPageLen = bufForReceiveData[5];
-									sppd = true;
+									headerReceived = true;
 								}
 							}
-							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !sppd)
+							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !headerReceived)
 							{
 								break;
 							}
@@ -988,7 +988,7 @@ namespace CPS_NoneDisplay.Data
 							{
 								sp.Read(bufForReceiveData, 0, packetPageLen);
 								times = 2;
-								sppd = false;
+								headerReceived = false;
 							}
 							else if ((!single_comport || times == 2) && (sp.BytesToRead >= packetPageLen))
 							{
@@ -1019,7 +1019,7 @@ namespace CPS_NoneDisplay.Data
 							break;
 						case STATE.STATE_PWD3:
 							//选择操作写密码
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							this.customerPwd_cmd.Clear();
 							this.customerPwd_cmd.Add((byte)'S');
@@ -1042,7 +1042,7 @@ namespace CPS_NoneDisplay.Data
 							flagRetry = false;
 							break;
 						case STATE.STATE_PWD4:
-							if (sp.IsOpen && !sppd && (sp.BytesToRead > 0))
+							if (sp.IsOpen && !headerReceived && (sp.BytesToRead > 0))
 							{
 								sp.Read(bufForReceiveData, 0, 1);
 								if (bufForReceiveData[0] != (byte)'S')
@@ -1054,10 +1054,10 @@ namespace CPS_NoneDisplay.Data
 								{
 									sp.Read(bufForReceiveData, 2, 4);
 									this.packetPageLen = bufForReceiveData[5];
-									sppd = true;
+									headerReceived = true;
 								}
 							}
-							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !sppd)
+							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !headerReceived)
 							{
 								break;
 							}
@@ -1065,7 +1065,7 @@ namespace CPS_NoneDisplay.Data
 							{
 								sp.Read(bufForReceiveData, 0, packetPageLen);
 								times = 2;
-								sppd = false;
+								headerReceived = false;
 							}
 							else if ((!single_comport || times == 2) && (sp.BytesToRead >= packetPageLen))
 							{
@@ -1108,7 +1108,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_MODEL1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							Composition_Package(read_Model_cmd);
 							sp.Write(read_Model_cmd, 0, read_Model_cmd.Length);
@@ -1117,7 +1117,7 @@ namespace CPS_NoneDisplay.Data
 							flagRetry = false;
 							break;
 						case STATE.STATE_MODEL2:
-							if (sp.IsOpen && !sppd && (sp.BytesToRead > 0))
+							if (sp.IsOpen && !headerReceived && (sp.BytesToRead > 0))
 							{
 								sp.Read(bufForReceiveData, 0, 1);
 								if (bufForReceiveData[0] != (byte)'S')
@@ -1129,10 +1129,10 @@ namespace CPS_NoneDisplay.Data
 								{
 									sp.Read(bufForReceiveData, 2, 4);
 									this.packetPageLen = bufForReceiveData[5];
-									sppd = true;
+									headerReceived = true;
 								}
 							}
-							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !sppd)
+							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !headerReceived)
 							{
 								break;
 							}
@@ -1140,7 +1140,7 @@ namespace CPS_NoneDisplay.Data
 							{
 								sp.Read(bufForReceiveData, 0, packetPageLen);
 								times = 2;
-								sppd = false;
+								headerReceived = false;
 							}
 							else if ((!single_comport || times == 2) && (sp.BytesToRead >= packetPageLen))
 							{
@@ -1203,7 +1203,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_MODEL3:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							Composition_Package(read_Version_cmd);
 							sp.Write(read_Version_cmd, 0, read_Version_cmd.Length);
@@ -1212,7 +1212,7 @@ namespace CPS_NoneDisplay.Data
 							flagRetry = false;
 							break;
 						case STATE.STATE_MODEL4:
-							if (sp.IsOpen && !sppd && (sp.BytesToRead > 0))
+							if (sp.IsOpen && !headerReceived && (sp.BytesToRead > 0))
 							{
 								sp.Read(bufForReceiveData, 0, 1);
 								if (bufForReceiveData[0] != (byte)'S')
@@ -1224,10 +1224,10 @@ namespace CPS_NoneDisplay.Data
 								{
 									sp.Read(bufForReceiveData, 2, 4);
 									this.packetPageLen = bufForReceiveData[5];
-									sppd = true;
+									headerReceived = true;
 								}
 							}
-							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !sppd)
+							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !headerReceived)
 							{
 								break;
 							}
@@ -1235,7 +1235,7 @@ namespace CPS_NoneDisplay.Data
 							{
 								sp.Read(bufForReceiveData, 0, packetPageLen);
 								times = 2;
-								sppd = false;
+								headerReceived = false;
 							}
 							else if ((!single_comport || times == 2) && (sp.BytesToRead >= packetPageLen))
 							{
@@ -1275,7 +1275,7 @@ namespace CPS_NoneDisplay.Data
 					{
 						case STATE.STATE_END1:
 							Thread.Sleep(10);
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(finish_cmd, 0, finish_cmd.Length);
 							state = STATE.STATE_END2;
@@ -1309,7 +1309,7 @@ namespace CPS_NoneDisplay.Data
 					{
 						case STATE.STATE_END1:
 							Thread.Sleep(10);
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(rst_cmd, 0, rst_cmd.Length);
 							state = STATE.STATE_END2;
@@ -1345,7 +1345,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_READ3:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							if (bufDataIdx == 0x40)
 							{
@@ -1364,7 +1364,7 @@ namespace CPS_NoneDisplay.Data
 						case STATE.STATE_READ4:
 							// Gives the radio 40 ms per pass to answer before the port is polled.
 							Thread.Sleep(40);
-							if (sp.IsOpen && !sppd && (sp.BytesToRead > 0))
+							if (sp.IsOpen && !headerReceived && (sp.BytesToRead > 0))
 							{
 								sp.Read(bufForReceiveData, 0, 1);
 								if (bufForReceiveData[0] != (byte)'S')
@@ -1376,10 +1376,10 @@ namespace CPS_NoneDisplay.Data
 								{
 									sp.Read(bufForReceiveData, 2, 4);
 									this.packetPageLen = bufForReceiveData[5];
-									sppd = true;
+									headerReceived = true;
 								}
 							}
-							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !sppd)
+							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !headerReceived)
 							{
 								break;
 							}
@@ -1387,7 +1387,7 @@ namespace CPS_NoneDisplay.Data
 							{
 								sp.Read(bufForReceiveData, 0, packetPageLen);
 								times = 2;
-								sppd = false;
+								headerReceived = false;
 							}
 							else if ((!single_comport || times == 2) && (sp.BytesToRead >= packetPageLen))
 							{
@@ -1408,7 +1408,7 @@ namespace CPS_NoneDisplay.Data
 									// channel above 16. The block at the stop address is still
 									// requested, since the test runs before adding 0x20. With 16
 									// channels that is 2 blocks below 0x80 plus 49 from 0x800 to
-									// 0xE00, 51 in all, and totel rises by 50.
+									// 0xE00, 51 in all, and total rises by 50.
 									if (eepAddr < (0xE00 + ((FormMain.channelNum - 16) * 64)))
 									{
 										eepAddr += 0x20;
@@ -1424,7 +1424,7 @@ namespace CPS_NoneDisplay.Data
 										// once, for 0x40.
 										read_cmd[2] = (byte)eepAddr;
 										read_cmd[3] = (byte)(eepAddr >> 8);
-										totel++;
+										total++;
 										state = STATE.STATE_READ3;
 									}
 									else
@@ -1466,7 +1466,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_WRITE3:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							// First frame for NET and ALL: 64 bytes from 0x40, after which the
 							// cursor sits at 0x80.
@@ -1481,8 +1481,8 @@ namespace CPS_NoneDisplay.Data
 							{
 								// 240 bytes from the cursor; for ANA the first such frame starts
 								// at 0x48.
-								Array.Copy(bufDataApplication, bufDataIdx, write_cmd, 6, (int)write_count);
-								bufDataIdx += (int)write_count;
+								Array.Copy(bufDataApplication, bufDataIdx, write_cmd, 6, write_count);
+								bufDataIdx += write_count;
 								Composition_Package(write_cmd);
 								sp.Write(write_cmd, 0, write_cmd.Length);
 							}
@@ -1492,7 +1492,7 @@ namespace CPS_NoneDisplay.Data
 							break;
 						case STATE.STATE_WRITE4:
 							Thread.Sleep(40);
-							if (sp.IsOpen && !sppd && (sp.BytesToRead > 0))
+							if (sp.IsOpen && !headerReceived && (sp.BytesToRead > 0))
 							{
 								sp.Read(bufForReceiveData, 0, 1);
 								if (bufForReceiveData[0] != (byte)'S')
@@ -1504,10 +1504,10 @@ namespace CPS_NoneDisplay.Data
 								{
 									sp.Read(bufForReceiveData, 2, 4);
 									this.packetPageLen = bufForReceiveData[5];
-									sppd = true;
+									headerReceived = true;
 								}
 							}
-							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !sppd)
+							else if (!sp.IsOpen || (sp.BytesToRead == 0) || !headerReceived)
 							{
 								break;
 							}
@@ -1515,7 +1515,7 @@ namespace CPS_NoneDisplay.Data
 							{
 								sp.Read(bufForReceiveData, 0, packetPageLen);
 								times = 2;
-								sppd = false;
+								headerReceived = false;
 							}
 							else if ((!single_comport || times == 2) && (sp.BytesToRead >= packetPageLen))
 							{
@@ -1547,7 +1547,7 @@ namespace CPS_NoneDisplay.Data
 										// frame is sent.
 										write_cmd[2] = (byte)eepAddr;
 										write_cmd[3] = (byte)(eepAddr >> 8);
-										totel++;
+										total++;
 										state = STATE.STATE_WRITE3;
 									}
 									else
@@ -1572,7 +1572,7 @@ namespace CPS_NoneDisplay.Data
 		/// 写账户
 		/// </summary>
 		/// <returns></returns>
-		private bool wirteCode()
+		private bool writeCode()
 		{
 			// Writes the account code as AT text. After the "XYOK" probe it sends either the code
 			// with "=1," when FormMain.loginFlg is set, as readCode left it, or a fixed "=0,"
@@ -1580,10 +1580,8 @@ namespace CPS_NoneDisplay.Data
 			// FormMain.writePWD with "=4,". A reply counts as success only when its first four
 			// bytes read "XYOK".
 			state = STATE.STATE_WRITECODE1;
-			byte[] byteMeg = Encoding.ASCII.GetBytes("AT+XYACCOUNT=1," + FormMain.writeCode + "\0\r\n");
 			writeOpen_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=1," + FormMain.writeCode + "\r\n");
-			byte[] writeCode1 = Encoding.ASCII.GetBytes("AT+XYACCOUNT=0,");
-			writeColse_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=0,21345\r\n");
+			writeClose_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=0,21345\r\n");
 			while (flagTransmitting)
 			{
 				if (!flagRetry)
@@ -1591,7 +1589,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_WRITECODE1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(searchCom_cmd, 0, searchCom_cmd.Length);
 							state = STATE.STATE_WRITECODE2;
@@ -1625,7 +1623,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_WRITECODE3:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							// Sends the code command built at entry, which carries
 							// FormMain.writeCode without padding.
@@ -1658,10 +1656,10 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_WRITECODE5:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							// Sent when loginFlg is clear; its reply ends the call either way.
-							sp.Write(writeColse_cmd, 0, writeColse_cmd.Length);
+							sp.Write(writeClose_cmd, 0, writeClose_cmd.Length);
 							state = STATE.STATE_WRITECODE6;
 							timesForRetry = 3;
 							flagRetry = false;
@@ -1681,11 +1679,10 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_WRITECODE11:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							// The password text comes from FormMain.writePWD, the value readCode
 							// fills from the "=4" query.
-							byteMeg = Encoding.ASCII.GetBytes("AT+XYACCOUNT=4," + FormMain.writePWD + "\r\n");
 							writeOpen_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=4," + FormMain.writePWD + "\r\n");
 							sp.Write(writeOpen_cmd, 0, writeOpen_cmd.Length);
 							state = STATE.STATE_WRITECODE12;
@@ -1719,7 +1716,7 @@ namespace CPS_NoneDisplay.Data
 		/// 写APN账户
 		/// </summary>
 		/// <returns></returns>
-		private bool wirteApn()
+		private bool writeApn()
 		{
 			// Sends the APN settings as AT text after the "XYOK" probe, in the order user name,
 			// user password, APN data, APN name. The name, password and APN name steps are skipped
@@ -1730,7 +1727,6 @@ namespace CPS_NoneDisplay.Data
 			// The set forms are built from FormMain once, at entry, and replace the query forms
 			// these fields held, which a later readApn on the same instance would then send.
 			url_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=A," + FormMain.url + "\r\n");
-			byte[] writeCode1 = Encoding.ASCII.GetBytes("AT+XYACCOUNT=0,");
 			userName_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=C," + FormMain.userName + "\r\n");
 			userPwd_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=D," + FormMain.userPwd + "\r\n");
 			apnName_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=F," + FormMain.apnName + "\r\n");
@@ -1742,7 +1738,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_WRITECODE1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(searchCom_cmd, 0, searchCom_cmd.Length);
 							state = STATE.STATE_WRITECODE2;
@@ -1775,7 +1771,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							else
 							{
-								sppd = false;
+								headerReceived = false;
 								times = 1;
 								sp.Write(userName_cmd, 0, userName_cmd.Length);
 								state = STATE.STATE_WRITECODE4;
@@ -1809,7 +1805,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							else
 							{
-								sppd = false;
+								headerReceived = false;
 								times = 1;
 								sp.Write(userPwd_cmd, 0, userPwd_cmd.Length);
 								state = STATE.STATE_WRITECODE6;
@@ -1834,7 +1830,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_WRITECODE7:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(apnData_cmd, 0, apnData_cmd.Length);
 							state = STATE.STATE_WRITECODE8;
@@ -1864,7 +1860,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							else
 							{
-								sppd = false;
+								headerReceived = false;
 								times = 1;
 								sp.Write(apnName_cmd, 0, apnName_cmd.Length);
 								state = STATE.STATE_WRITECODE10;
@@ -1887,7 +1883,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_WRITECODE11:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(url_cmd, 0, url_cmd.Length);
 							state = STATE.STATE_WRITECODE12;
@@ -1921,14 +1917,13 @@ namespace CPS_NoneDisplay.Data
 		/// 写URL账户
 		/// </summary>
 		/// <returns></returns>
-		private bool wirteUrl()
+		private bool writeUrl()
 		{
 			// Probe, then the server address from FormMain.url with "=A,"; true when that reply
 			// starts with "XYOK".
 			state = STATE.STATE_WRITECODE1;
 			url_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=A," + FormMain.url + "\r\n");
 			userName_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=C," + FormMain.userName + "\r\n");
-			byte[] writeCode1 = Encoding.ASCII.GetBytes("AT+XYACCOUNT=0,");
 			userPwd_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=D," + FormMain.userPwd + "\r\n");
 			apnData_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=E," + FormMain.apnData + "\r\n");
 			apnName_cmd = Encoding.ASCII.GetBytes("AT+XYACCOUNT=F," + FormMain.apnName + "\r\n");
@@ -1939,7 +1934,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_WRITECODE1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(searchCom_cmd, 0, searchCom_cmd.Length);
 							state = STATE.STATE_WRITECODE2;
@@ -1964,7 +1959,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_WRITECODE3:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(url_cmd, 0, url_cmd.Length);
 							state = STATE.STATE_WRITECODE4;
@@ -2001,7 +1996,7 @@ namespace CPS_NoneDisplay.Data
 		private bool readCode()
 		{
 			// Reads the account code and its password after the "XYOK" probe. The first reply also
-			// sets FormMain.loginFlg, which wirteCode later uses to choose between writing a code
+			// sets FormMain.loginFlg, which writeCode later uses to choose between writing a code
 			// and clearing it.
 			state = STATE.STATE_READCODE1;
 			while (flagTransmitting)
@@ -2011,7 +2006,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_READCODE1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(searchCom_cmd, 0, searchCom_cmd.Length);
 							state = STATE.STATE_READCODE2;
@@ -2036,7 +2031,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_READCODE3:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(readCode_cmd, 0, readCode_cmd.Length);
 							state = STATE.STATE_READCODE4;
@@ -2093,7 +2088,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_READCODE5:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(readPWD4_cmd, 0, readPWD4_cmd.Length);
 							state = STATE.STATE_READCODE6;
@@ -2140,8 +2135,8 @@ namespace CPS_NoneDisplay.Data
 		{
 			// Queries user name, user password, APN data, APN name and server address in turn
 			// after the "XYOK" probe, storing each answer in FormMain. It sends whatever the
-			// command fields hold: the query forms on a fresh instance, the set forms if wirteApn
-			// or wirteUrl ran earlier on it.
+			// command fields hold: the query forms on a fresh instance, the set forms if writeApn
+			// or writeUrl ran earlier on it.
 			state = STATE.STATE_READCODE1;
 			while (flagTransmitting)
 			{
@@ -2150,7 +2145,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.STATE_READCODE1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(searchCom_cmd, 0, searchCom_cmd.Length);
 							state = STATE.STATE_READCODE2;
@@ -2162,7 +2157,6 @@ namespace CPS_NoneDisplay.Data
 							if (sp.BytesToRead >= 4)
 							{
 								sp.Read(bufForReceiveData, 0, sp.BytesToRead);
-								var s = Encoding.UTF8.GetString(bufForReceiveData, 0, 4);
 								if (Encoding.UTF8.GetString(bufForReceiveData, 0, 4) == "XYOK")
 								{
 									state = STATE.STATE_READCODE3;
@@ -2176,7 +2170,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_READCODE3:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(userName_cmd, 0, userName_cmd.Length);
 							state = STATE.STATE_READCODE4;
@@ -2191,9 +2185,7 @@ namespace CPS_NoneDisplay.Data
 							// ArgumentOutOfRangeException, which DoIt3 turns into ILLEGAL_DATA.
 							if (sp.BytesToRead > 5)
 							{
-								int mm = sp.BytesToRead;
 								int count;
-								int i = 0;
 								count = sp.BytesToRead;
 								if (count > 32)
 								{
@@ -2213,7 +2205,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_READCODE5:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(userPwd_cmd, 0, userPwd_cmd.Length);
 							state = STATE.STATE_READCODE6;
@@ -2224,9 +2216,7 @@ namespace CPS_NoneDisplay.Data
 							Thread.Sleep(100);
 							if (sp.BytesToRead > 5)
 							{
-								int mm = sp.BytesToRead;
 								int count;
-								int i = 0;
 								count = sp.BytesToRead;
 								if (count > 32)
 								{
@@ -2246,7 +2236,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_READCODE7:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(apnData_cmd, 0, apnData_cmd.Length);
 							state = STATE.STATE_READCODE8;
@@ -2257,9 +2247,7 @@ namespace CPS_NoneDisplay.Data
 							Thread.Sleep(100);
 							if (sp.BytesToRead > 5)
 							{
-								int mm = sp.BytesToRead;
 								int count;
-								int i = 0;
 								count = sp.BytesToRead;
 								if (count > 32)
 								{
@@ -2279,7 +2267,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_READCODE9:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(apnName_cmd, 0, apnName_cmd.Length);
 							state = STATE.STATE_READCODE10;
@@ -2291,9 +2279,7 @@ namespace CPS_NoneDisplay.Data
 							// The last two answers need only one byte to be accepted.
 							if (sp.BytesToRead > 0)
 							{
-								int mm = sp.BytesToRead;
 								int count;
-								int i = 0;
 								count = sp.BytesToRead;
 								if (count > 32)
 								{
@@ -2313,7 +2299,7 @@ namespace CPS_NoneDisplay.Data
 							}
 							break;
 						case STATE.STATE_READCODE11:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(url_cmd, 0, url_cmd.Length);
 							state = STATE.STATE_READCODE12;
@@ -2324,9 +2310,7 @@ namespace CPS_NoneDisplay.Data
 							Thread.Sleep(100);
 							if (sp.BytesToRead > 0)
 							{
-								int mm = sp.BytesToRead;
 								int count;
-								int i = 0;
 								count = sp.BytesToRead;
 								if (count > 32)
 								{
@@ -2394,7 +2378,7 @@ namespace CPS_NoneDisplay.Data
 					switch (state)
 					{
 						case STATE.PROTOCOL_STATE1:
-							sppd = false;
+							headerReceived = false;
 							times = 1;
 							sp.Write(handshake_cmd, 0, handshake_cmd.Length);
 							state = STATE.PROTOCOL_STATE2;
@@ -2631,30 +2615,30 @@ namespace CPS_NoneDisplay.Data
 			bufForData.radioFuncSetInfo.TimeZone = bufDataApplication[0x69];
 			//--监听信道A
 			bufForData.vfoChannelInfo.ChName = Bytes2String(bufDataApplication, VFOCHANNELOFFSET, RADIOFUNCCOUNT);//0x0E0
-			bufForData.vfoChannelInfo.RxFreq = caculateFreq(bufDataApplication, 0xF0);
-			bufForData.vfoChannelInfo.TxFreq = caculateFreq(bufDataApplication, 0xF4);
-			// caculateShiftFreq decodes the two bytes at 0xF8 and divides the value by 100.
-			bufForData.vfoChannelInfo.FreqErrFrequency = caculateShiftFreq(bufDataApplication, 0xF8);
+			bufForData.vfoChannelInfo.RxFreq = calculateFreq(bufDataApplication, 0xF0);
+			bufForData.vfoChannelInfo.TxFreq = calculateFreq(bufDataApplication, 0xF4);
+			// calculateShiftFreq decodes the two bytes at 0xF8 and divides the value by 100.
+			bufForData.vfoChannelInfo.FreqErrFrequency = calculateShiftFreq(bufDataApplication, 0xF8);
 			byte[] tmp1 = new byte[2] { bufDataApplication[0xFC], bufDataApplication[0xFD] };
 			byte[] tmp2 = new byte[2] { bufDataApplication[0xFE], bufDataApplication[0xFF] };
 			// Bit 7 of the high tone byte picks the decoder: set means a DCS code, clear a CTCSS
-			// tone. The all-0xFF pattern has bit 7 set and comes back from caculateCDCSS as "关闭".
+			// tone. The all-0xFF pattern has bit 7 set and comes back from calculateCDCSS as "关闭".
 			if (getTypeOfSubaudio(tmp1[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs = caculateCTCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs = calculateCTCSS(tmp1);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs = caculateCDCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs = calculateCDCSS(tmp1);
 			}
 
 			if (getTypeOfSubaudio(tmp2[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs = caculateCTCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs = calculateCTCSS(tmp2);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs = caculateCDCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs = calculateCDCSS(tmp2);
 			}
 			bufForData.vfoChannelInfo.TxDoubleToneStart = bufDataApplication[0x100];
 			bufForData.vfoChannelInfo.TxDoubleToneEnd = bufDataApplication[0x101];
@@ -2678,50 +2662,50 @@ namespace CPS_NoneDisplay.Data
 			}
 			bufForData.vfoChannelInfo.Code = code;
 			//信道数据从512开始拼包到1024
-			int Lenvalide0 = 0;
-			int Lenvalide1 = 0;
-			int Lenvalide2 = 0;
-			int Lenvalide3 = 0;
-			int Lenvalide4 = 0;
-			int Lenvalide5 = 0;
-			int Lenvalide6 = 0;
-			int Lenvalide7 = 0;
+			int enableWord0 = 0;
+			int enableWord1 = 0;
+			int enableWord2 = 0;
+			int enableWord3 = 0;
+			int enableWord4 = 0;
+			int enableWord5 = 0;
+			int enableWord6 = 0;
+			int enableWord7 = 0;
 
-			Lenvalide0 = 0;
-			Lenvalide1 = 0;
-			Lenvalide2 = 0;
-			Lenvalide3 = 0;
-			Lenvalide4 = 0;
-			Lenvalide5 = 0;
-			Lenvalide6 = 0;
-			Lenvalide7 = 0;
+			enableWord0 = 0;
+			enableWord1 = 0;
+			enableWord2 = 0;
+			enableWord3 = 0;
+			enableWord4 = 0;
+			enableWord5 = 0;
+			enableWord6 = 0;
+			enableWord7 = 0;
 			// The enable words take four bytes each from CHANNELLISTOFFSET, low byte first; the
 			// seventh word takes only the byte at 0x138.
-			Lenvalide0 |= (bufDataApplication[CHANNELLISTOFFSET]);
-			Lenvalide0 |= ((bufDataApplication[0x121]) << 8);
-			Lenvalide0 |= ((bufDataApplication[0x122]) << 16);
-			Lenvalide0 |= ((bufDataApplication[0x123]) << 24);
-			Lenvalide1 |= (bufDataApplication[0x124]);
-			Lenvalide1 |= ((bufDataApplication[0x125]) << 8);
-			Lenvalide1 |= ((bufDataApplication[0x126]) << 16);
-			Lenvalide1 |= ((bufDataApplication[0x127]) << 24);
-			Lenvalide2 |= (bufDataApplication[0x128]);
-			Lenvalide2 |= ((bufDataApplication[0x129]) << 8);
-			Lenvalide2 |= ((bufDataApplication[0x12A]) << 16);
-			Lenvalide2 |= ((bufDataApplication[0x12B]) << 24);
-			Lenvalide3 |= (bufDataApplication[0x12C]);
-			Lenvalide3 |= ((bufDataApplication[0x12D]) << 8);
-			Lenvalide3 |= ((bufDataApplication[0x12E]) << 16);
-			Lenvalide3 |= ((bufDataApplication[0x12F]) << 24);
-			Lenvalide4 |= (bufDataApplication[0x130]);
-			Lenvalide4 |= ((bufDataApplication[0x131]) << 8);
-			Lenvalide4 |= ((bufDataApplication[0x132]) << 16);
-			Lenvalide4 |= ((bufDataApplication[0x133]) << 24);
-			Lenvalide5 |= (bufDataApplication[0x134]);
-			Lenvalide5 |= ((bufDataApplication[0x135]) << 8);
-			Lenvalide5 |= ((bufDataApplication[0x136]) << 16);
-			Lenvalide5 |= ((bufDataApplication[0x137]) << 24);
-			Lenvalide6 |= (bufDataApplication[0x138]);
+			enableWord0 |= (bufDataApplication[CHANNELLISTOFFSET]);
+			enableWord0 |= ((bufDataApplication[0x121]) << 8);
+			enableWord0 |= ((bufDataApplication[0x122]) << 16);
+			enableWord0 |= ((bufDataApplication[0x123]) << 24);
+			enableWord1 |= (bufDataApplication[0x124]);
+			enableWord1 |= ((bufDataApplication[0x125]) << 8);
+			enableWord1 |= ((bufDataApplication[0x126]) << 16);
+			enableWord1 |= ((bufDataApplication[0x127]) << 24);
+			enableWord2 |= (bufDataApplication[0x128]);
+			enableWord2 |= ((bufDataApplication[0x129]) << 8);
+			enableWord2 |= ((bufDataApplication[0x12A]) << 16);
+			enableWord2 |= ((bufDataApplication[0x12B]) << 24);
+			enableWord3 |= (bufDataApplication[0x12C]);
+			enableWord3 |= ((bufDataApplication[0x12D]) << 8);
+			enableWord3 |= ((bufDataApplication[0x12E]) << 16);
+			enableWord3 |= ((bufDataApplication[0x12F]) << 24);
+			enableWord4 |= (bufDataApplication[0x130]);
+			enableWord4 |= ((bufDataApplication[0x131]) << 8);
+			enableWord4 |= ((bufDataApplication[0x132]) << 16);
+			enableWord4 |= ((bufDataApplication[0x133]) << 24);
+			enableWord5 |= (bufDataApplication[0x134]);
+			enableWord5 |= ((bufDataApplication[0x135]) << 8);
+			enableWord5 |= ((bufDataApplication[0x136]) << 16);
+			enableWord5 |= ((bufDataApplication[0x137]) << 24);
+			enableWord6 |= (bufDataApplication[0x138]);
 
 			// Records whose enable bit is clear keep whatever bufForData.channelInfo already held;
 			// the others are decoded from CHANNELOFFSET + i0 * 64 with the 64-byte record layout
@@ -2730,74 +2714,74 @@ namespace CPS_NoneDisplay.Data
 			{
 				if (i0 > 192)
 				{
-					if ((Lenvalide6 >> (i0 - 192) & 0x01) == 0)
+					if ((enableWord6 >> (i0 - 192) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i0 > 160)
 				{
-					if ((Lenvalide5 >> (i0 - 160) & 0x01) == 0)
+					if ((enableWord5 >> (i0 - 160) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i0 > 128)
 				{
-					if ((Lenvalide4 >> (i0 - 128) & 0x01) == 0)
+					if ((enableWord4 >> (i0 - 128) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i0 > 96)
 				{
-					if ((Lenvalide3 >> (i0 - 96) & 0x01) == 0)
+					if ((enableWord3 >> (i0 - 96) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i0 > 64)
 				{
-					if ((Lenvalide2 >> (i0 - 64) & 0x01) == 0)
+					if ((enableWord2 >> (i0 - 64) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i0 > 32)
 				{
-					if ((Lenvalide1 >> (i0 - 32) & 0x01) == 0)
+					if ((enableWord1 >> (i0 - 32) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else
 				{
-					if ((Lenvalide0 >> i0 & 0x01) == 0)
+					if ((enableWord0 >> i0 & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				bufForData.channelInfo[i0].ChName = Bytes2String(bufDataApplication, CHANNELOFFSET + i0 * 64, RADIOFUNCCOUNT);
-				bufForData.channelInfo[i0].RxFreq = caculateFreq(bufDataApplication, CHANNELOFFSET + (i0 * 64) + RADIOFUNCCOUNT);
-				bufForData.channelInfo[i0].TxFreq = caculateFreq(bufDataApplication, CHANNELOFFSET + (i0 * 64) + 0x14);
-				bufForData.channelInfo[i0].FreqErrFrequency = caculateFreq(bufDataApplication, CHANNELOFFSET + (i0 * 64) + 0x18);
+				bufForData.channelInfo[i0].RxFreq = calculateFreq(bufDataApplication, CHANNELOFFSET + (i0 * 64) + RADIOFUNCCOUNT);
+				bufForData.channelInfo[i0].TxFreq = calculateFreq(bufDataApplication, CHANNELOFFSET + (i0 * 64) + 0x14);
+				bufForData.channelInfo[i0].FreqErrFrequency = calculateFreq(bufDataApplication, CHANNELOFFSET + (i0 * 64) + 0x18);
 				tmp1 = new byte[2] { bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x1C], bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x1D] };
 				tmp2 = new byte[2] { bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x1E], bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x1F] };
 				if (getTypeOfSubaudio(tmp1[1]) == SUBAUDIO_TYPE.CTCSS)
 				{
-					bufForData.channelInfo[i0].RxCtsDcs = caculateCTCSS(tmp1);
+					bufForData.channelInfo[i0].RxCtsDcs = calculateCTCSS(tmp1);
 				}
 				else
 				{
-					bufForData.channelInfo[i0].RxCtsDcs = caculateCDCSS(tmp1);
+					bufForData.channelInfo[i0].RxCtsDcs = calculateCDCSS(tmp1);
 				}
 				if (getTypeOfSubaudio(tmp2[1]) == SUBAUDIO_TYPE.CTCSS)
 				{
-					bufForData.channelInfo[i0].TxCtsDcs = caculateCTCSS(tmp2);
+					bufForData.channelInfo[i0].TxCtsDcs = calculateCTCSS(tmp2);
 				}
 				else
 				{
-					bufForData.channelInfo[i0].TxCtsDcs = caculateCDCSS(tmp2);
+					bufForData.channelInfo[i0].TxCtsDcs = calculateCDCSS(tmp2);
 				}
 				bufForData.channelInfo[i0].TxDoubleToneStart = bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x20];
 				bufForData.channelInfo[i0].TxDoubleToneEnd = bufDataApplication[CHANNELOFFSET + (i0 * 64) + 0x21];
@@ -2826,28 +2810,28 @@ namespace CPS_NoneDisplay.Data
 			Array.Copy(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), tmp, 0, 64);
 			soundLogData.AddRange(tmp);
 			bufForData.vfoChannelInfo.ChName1 = Bytes2String(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), RADIOFUNCCOUNT);
-			bufForData.vfoChannelInfo.RxFreq1 = caculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT);
-			bufForData.vfoChannelInfo.TxFreq1 = caculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14);
-			// VFO offsets go through caculateShiftFreq, while channel records decode their +0x18
-			// field with caculateFreq.
-			bufForData.vfoChannelInfo.FreqErrFrequency1 = caculateShiftFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18);
+			bufForData.vfoChannelInfo.RxFreq1 = calculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT);
+			bufForData.vfoChannelInfo.TxFreq1 = calculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14);
+			// VFO offsets go through calculateShiftFreq, while channel records decode their +0x18
+			// field with calculateFreq.
+			bufForData.vfoChannelInfo.FreqErrFrequency1 = calculateShiftFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18);
 			tmp1 = new byte[2] { bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1C], bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1D] };
 			tmp2 = new byte[2] { bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1E], bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1F] };
 			if (getTypeOfSubaudio(tmp1[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs1 = caculateCTCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs1 = calculateCTCSS(tmp1);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs1 = caculateCDCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs1 = calculateCDCSS(tmp1);
 			}
 			if (getTypeOfSubaudio(tmp2[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs1 = caculateCTCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs1 = calculateCTCSS(tmp2);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs1 = caculateCDCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs1 = calculateCDCSS(tmp2);
 			}
 			bufForData.vfoChannelInfo.TxDoubleToneStart1 = bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x20];
 			bufForData.vfoChannelInfo.TxDoubleToneEnd1 = bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x21];
@@ -2877,26 +2861,26 @@ namespace CPS_NoneDisplay.Data
 			Array.Copy(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), tmp, 0, 64);
 			soundLogData.AddRange(tmp);
 			bufForData.vfoChannelInfo.ChName2 = Bytes2String(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), RADIOFUNCCOUNT);
-			bufForData.vfoChannelInfo.RxFreq2 = caculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT);
-			bufForData.vfoChannelInfo.TxFreq2 = caculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14);
-			bufForData.vfoChannelInfo.FreqErrFrequency2 = caculateShiftFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18);
+			bufForData.vfoChannelInfo.RxFreq2 = calculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT);
+			bufForData.vfoChannelInfo.TxFreq2 = calculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14);
+			bufForData.vfoChannelInfo.FreqErrFrequency2 = calculateShiftFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18);
 			tmp1 = new byte[2] { bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1C], bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1D] };
 			tmp2 = new byte[2] { bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1E], bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1F] };
 			if (getTypeOfSubaudio(tmp1[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs2 = caculateCTCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs2 = calculateCTCSS(tmp1);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs2 = caculateCDCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs2 = calculateCDCSS(tmp1);
 			}
 			if (getTypeOfSubaudio(tmp2[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs2 = caculateCTCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs2 = calculateCTCSS(tmp2);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs2 = caculateCDCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs2 = calculateCDCSS(tmp2);
 			}
 			bufForData.vfoChannelInfo.TxDoubleToneStart2 = bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x20];
 			bufForData.vfoChannelInfo.TxDoubleToneEnd2 = bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x21];
@@ -2926,26 +2910,26 @@ namespace CPS_NoneDisplay.Data
 			Array.Copy(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), tmp, 0, 64);
 			soundLogData.AddRange(tmp);
 			bufForData.vfoChannelInfo.ChName3 = Bytes2String(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), RADIOFUNCCOUNT);
-			bufForData.vfoChannelInfo.RxFreq3 = caculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT);
-			bufForData.vfoChannelInfo.TxFreq3 = caculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14);
-			bufForData.vfoChannelInfo.FreqErrFrequency3 = caculateShiftFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18);
+			bufForData.vfoChannelInfo.RxFreq3 = calculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT);
+			bufForData.vfoChannelInfo.TxFreq3 = calculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14);
+			bufForData.vfoChannelInfo.FreqErrFrequency3 = calculateShiftFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18);
 			tmp1 = new byte[2] { bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1C], bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1D] };
 			tmp2 = new byte[2] { bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1E], bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1F] };
 			if (getTypeOfSubaudio(tmp1[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs3 = caculateCTCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs3 = calculateCTCSS(tmp1);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs3 = caculateCDCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs3 = calculateCDCSS(tmp1);
 			}
 			if (getTypeOfSubaudio(tmp2[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs3 = caculateCTCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs3 = calculateCTCSS(tmp2);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs3 = caculateCDCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs3 = calculateCDCSS(tmp2);
 			}
 			bufForData.vfoChannelInfo.TxDoubleToneStart3 = bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x20];
 			bufForData.vfoChannelInfo.TxDoubleToneEnd3 = bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x21];
@@ -2975,26 +2959,26 @@ namespace CPS_NoneDisplay.Data
 			// The fourth record is decoded but not added to soundLogData, so the dump's channel
 			// section starts right after the third.
 			bufForData.vfoChannelInfo.ChName4 = Bytes2String(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), RADIOFUNCCOUNT);
-			bufForData.vfoChannelInfo.RxFreq4 = caculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT);
-			bufForData.vfoChannelInfo.TxFreq4 = caculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14);
-			bufForData.vfoChannelInfo.FreqErrFrequency4 = caculateShiftFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18);
+			bufForData.vfoChannelInfo.RxFreq4 = calculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT);
+			bufForData.vfoChannelInfo.TxFreq4 = calculateFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14);
+			bufForData.vfoChannelInfo.FreqErrFrequency4 = calculateShiftFreq(bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18);
 			tmp1 = new byte[2] { bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1C], bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1D] };
 			tmp2 = new byte[2] { bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1E], bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1F] };
 			if (getTypeOfSubaudio(tmp1[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs4 = caculateCTCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs4 = calculateCTCSS(tmp1);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.RxCtsDcs4 = caculateCDCSS(tmp1);
+				bufForData.vfoChannelInfo.RxCtsDcs4 = calculateCDCSS(tmp1);
 			}
 			if (getTypeOfSubaudio(tmp2[1]) == SUBAUDIO_TYPE.CTCSS)
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs4 = caculateCTCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs4 = calculateCTCSS(tmp2);
 			}
 			else
 			{
-				bufForData.vfoChannelInfo.TxCtsDcs4 = caculateCDCSS(tmp2);
+				bufForData.vfoChannelInfo.TxCtsDcs4 = calculateCDCSS(tmp2);
 			}
 			bufForData.vfoChannelInfo.TxDoubleToneStart4 = bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x20];
 			bufForData.vfoChannelInfo.TxDoubleToneEnd4 = bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x21];
@@ -3020,48 +3004,48 @@ namespace CPS_NoneDisplay.Data
 			{
 				bufForData.vfoChannelInfo.Code4 = "";
 			}
-			Lenvalide0 = 0;
-			Lenvalide1 = 0;
-			Lenvalide2 = 0;
-			Lenvalide3 = 0;
-			Lenvalide4 = 0;
-			Lenvalide5 = 0;
-			Lenvalide6 = 0;
-			Lenvalide7 = 0;
+			enableWord0 = 0;
+			enableWord1 = 0;
+			enableWord2 = 0;
+			enableWord3 = 0;
+			enableWord4 = 0;
+			enableWord5 = 0;
+			enableWord6 = 0;
+			enableWord7 = 0;
 			// The new bitmap is 32 bytes read as eight little-endian words; bit n of word w
 			// enables channel 32 * w + n.
-			Lenvalide0 |= (bufDataApplication[NEWCHANNELLISTOFFSET]);
-			Lenvalide0 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x01]) << 8);
-			Lenvalide0 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x02]) << 16);
-			Lenvalide0 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x03]) << 24);
-			Lenvalide1 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x04]);
-			Lenvalide1 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x05]) << 8);
-			Lenvalide1 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x06]) << 16);
-			Lenvalide1 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x07]) << 24);
-			Lenvalide2 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x08]);
-			Lenvalide2 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x09]) << 8);
-			Lenvalide2 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0A]) << 16);
-			Lenvalide2 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0B]) << 24);
-			Lenvalide3 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x0C]);
-			Lenvalide3 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0D]) << 8);
-			Lenvalide3 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0E]) << 16);
-			Lenvalide3 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0F]) << 24);
-			Lenvalide4 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x10]);
-			Lenvalide4 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x11]) << 8);
-			Lenvalide4 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x12]) << 16);
-			Lenvalide4 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x13]) << 24);
-			Lenvalide5 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x14]);
-			Lenvalide5 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x15]) << 8);
-			Lenvalide5 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x16]) << 16);
-			Lenvalide5 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x17]) << 24);
-			Lenvalide6 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x18]);
-			Lenvalide6 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x19]) << 8);
-			Lenvalide6 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1A]) << 16);
-			Lenvalide6 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1B]) << 24);
-			Lenvalide7 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x1C]);
-			Lenvalide7 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1D]) << 8);
-			Lenvalide7 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1E]) << 16);
-			Lenvalide7 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1F]) << 24);
+			enableWord0 |= (bufDataApplication[NEWCHANNELLISTOFFSET]);
+			enableWord0 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x01]) << 8);
+			enableWord0 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x02]) << 16);
+			enableWord0 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x03]) << 24);
+			enableWord1 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x04]);
+			enableWord1 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x05]) << 8);
+			enableWord1 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x06]) << 16);
+			enableWord1 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x07]) << 24);
+			enableWord2 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x08]);
+			enableWord2 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x09]) << 8);
+			enableWord2 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0A]) << 16);
+			enableWord2 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0B]) << 24);
+			enableWord3 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x0C]);
+			enableWord3 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0D]) << 8);
+			enableWord3 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0E]) << 16);
+			enableWord3 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x0F]) << 24);
+			enableWord4 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x10]);
+			enableWord4 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x11]) << 8);
+			enableWord4 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x12]) << 16);
+			enableWord4 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x13]) << 24);
+			enableWord5 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x14]);
+			enableWord5 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x15]) << 8);
+			enableWord5 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x16]) << 16);
+			enableWord5 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x17]) << 24);
+			enableWord6 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x18]);
+			enableWord6 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x19]) << 8);
+			enableWord6 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1A]) << 16);
+			enableWord6 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1B]) << 24);
+			enableWord7 |= (bufDataApplication[NEWCHANNELLISTOFFSET + 0x1C]);
+			enableWord7 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1D]) << 8);
+			enableWord7 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1E]) << 16);
+			enableWord7 |= ((bufDataApplication[NEWCHANNELLISTOFFSET + 0x1F]) << 24);
 
 			// Runs after the loop over CHANNELOFFSET, so for a channel enabled here these values
 			// replace anything decoded earlier.
@@ -3075,56 +3059,56 @@ namespace CPS_NoneDisplay.Data
 				// the byte at 0x904.
 				if (i1 < 32)
 				{
-					if ((Lenvalide0 >> i1 & 0x01) == 0)
+					if ((enableWord0 >> i1 & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i1 < 64)
 				{
-					if ((Lenvalide1 >> (i1 - 32) & 0x01) == 0)
+					if ((enableWord1 >> (i1 - 32) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i1 < 96)
 				{
-					if ((Lenvalide2 >> (i1 - 64) & 0x01) == 0)
+					if ((enableWord2 >> (i1 - 64) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i1 < 128)
 				{
-					if ((Lenvalide3 >> (i1 - 96) & 0x01) == 0)
+					if ((enableWord3 >> (i1 - 96) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i1 < 160)
 				{
-					if ((Lenvalide4 >> (i1 - 128) & 0x01) == 0)
+					if ((enableWord4 >> (i1 - 128) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i1 < 192)
 				{
-					if ((Lenvalide5 >> (i1 - 160) & 0x01) == 0)
+					if ((enableWord5 >> (i1 - 160) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else if (i1 < 224)
 				{
-					if ((Lenvalide6 >> (i1 - 192) & 0x01) == 0)
+					if ((enableWord6 >> (i1 - 192) & 0x01) == 0)
 					{
 						continue;
 					}
 				}
 				else
 				{
-					if ((Lenvalide7 >> (i1 - 224) & 0x01) == 0)
+					if ((enableWord7 >> (i1 - 224) & 0x01) == 0)
 					{
 						continue;
 					}
@@ -3135,26 +3119,26 @@ namespace CPS_NoneDisplay.Data
 				// and 0x1E, single-byte settings from 0x20 to 0x26, flag bits at 0x27 and the code
 				// from 0x28.
 				bufForData.channelInfo[i1].ChName = Bytes2String(bufDataApplication, NEWCHANNELOFFSET + (i1 * 64), RADIOFUNCCOUNT);
-				bufForData.channelInfo[i1].RxFreq = caculateFreq(bufDataApplication, NEWCHANNELOFFSET + (i1 * 64) + RADIOFUNCCOUNT);
-				bufForData.channelInfo[i1].TxFreq = caculateFreq(bufDataApplication, NEWCHANNELOFFSET + (i1 * 64) + 0x14);
-				bufForData.channelInfo[i1].FreqErrFrequency = caculateFreq(bufDataApplication, NEWCHANNELOFFSET + (i1 * 64) + 0x18);
+				bufForData.channelInfo[i1].RxFreq = calculateFreq(bufDataApplication, NEWCHANNELOFFSET + (i1 * 64) + RADIOFUNCCOUNT);
+				bufForData.channelInfo[i1].TxFreq = calculateFreq(bufDataApplication, NEWCHANNELOFFSET + (i1 * 64) + 0x14);
+				bufForData.channelInfo[i1].FreqErrFrequency = calculateFreq(bufDataApplication, NEWCHANNELOFFSET + (i1 * 64) + 0x18);
 				tmp1 = new byte[2] { bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x1C], bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x1D] };
 				tmp2 = new byte[2] { bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x1E], bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x1F] };
 				if (getTypeOfSubaudio(tmp1[1]) == SUBAUDIO_TYPE.CTCSS)
 				{
-					bufForData.channelInfo[i1].RxCtsDcs = caculateCTCSS(tmp1);
+					bufForData.channelInfo[i1].RxCtsDcs = calculateCTCSS(tmp1);
 				}
 				else
 				{
-					bufForData.channelInfo[i1].RxCtsDcs = caculateCDCSS(tmp1);
+					bufForData.channelInfo[i1].RxCtsDcs = calculateCDCSS(tmp1);
 				}
 				if (getTypeOfSubaudio(tmp2[1]) == SUBAUDIO_TYPE.CTCSS)
 				{
-					bufForData.channelInfo[i1].TxCtsDcs = caculateCTCSS(tmp2);
+					bufForData.channelInfo[i1].TxCtsDcs = calculateCTCSS(tmp2);
 				}
 				else
 				{
-					bufForData.channelInfo[i1].TxCtsDcs = caculateCDCSS(tmp2);
+					bufForData.channelInfo[i1].TxCtsDcs = calculateCDCSS(tmp2);
 				}
 				bufForData.channelInfo[i1].TxDoubleToneStart = bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x20];
 				bufForData.channelInfo[i1].TxDoubleToneEnd = bufDataApplication[NEWCHANNELOFFSET + (i1 * 64) + 0x21];
@@ -3292,7 +3276,7 @@ namespace CPS_NoneDisplay.Data
 			// buffer's existing contents, all zero in a fresh instance.
 			bufDataApplication[0x66] |= (byte)((appData.radioFuncSetInfo.IncomingTone) << 7);
 			bufDataApplication[0x66] |= (byte)((appData.radioFuncSetInfo.TxStartTone) << 4);
-			bufDataApplication[0x66] |= (byte)((appData.radioFuncSetInfo.RxStartTone));
+			bufDataApplication[0x66] |= appData.radioFuncSetInfo.RxStartTone;
 			bufDataApplication[0x67] |= appData.radioFuncSetInfo.NowPlatform;
 			bufDataApplication[0x68] |= appData.radioFuncSetInfo.DoubleGuard;
 			bufDataApplication[0x69] |= appData.radioFuncSetInfo.TimeZone;
@@ -3305,32 +3289,32 @@ namespace CPS_NoneDisplay.Data
 			Array.Copy(Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName), tmp1, Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName).Length);
 			Array.Copy(tmp1, 0, bufDataApplication, VFOCHANNELOFFSET, tmp1.Length);
 			tmp = new byte[4];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.RxFreq);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.RxFreq);
 			bufDataApplication[0xF0] = tmp[0];
 			bufDataApplication[0xF1] = tmp[1];
 			bufDataApplication[0xF2] = tmp[2];
 			bufDataApplication[0xF3] = tmp[3];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.TxFreq);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.TxFreq);
 			bufDataApplication[0xF4] = tmp[0];
 			bufDataApplication[0xF5] = tmp[1];
 			bufDataApplication[0xF6] = tmp[2];
 			bufDataApplication[0xF7] = tmp[3];
-			// The offset is divided by 10000 and caculateFreqForTx multiplies by 1000000, so the
+			// The offset is divided by 10000 and calculateFreqForTx multiplies by 1000000, so the
 			// stored integer is the value times 100: "500" becomes 50000, bytes 0x50 0xC3, which
-			// caculateShiftFreq reads back as 500.000000. Only the low two bytes are read back, so
+			// calculateShiftFreq reads back as 500.000000. Only the low two bytes are read back, so
 			// the round trip holds up to 655.35.
 			double tmp3 = (double.Parse(appData.vfoChannelInfo.FreqErrFrequency)) / 10000;
-			tmp = caculateFreqForTx(tmp3.ToString());
+			tmp = calculateFreqForTx(tmp3.ToString());
 			bufDataApplication[0xF8] = tmp[0];
 			bufDataApplication[0xF9] = tmp[1];
 			bufDataApplication[0xFA] = tmp[2];
 			bufDataApplication[0xFB] = tmp[3];
 			tmp = new byte[2];
-			// caculateSubAudio turns the tone text into two bytes, low digit pair first.
-			tmp = caculateSubAudio(appData.vfoChannelInfo.RxCtsDcs);
+			// calculateSubAudio turns the tone text into two bytes, low digit pair first.
+			tmp = calculateSubAudio(appData.vfoChannelInfo.RxCtsDcs);
 			bufDataApplication[0xFC] = tmp[0];
 			bufDataApplication[0xFD] = tmp[1];
-			tmp = caculateSubAudio(appData.vfoChannelInfo.TxCtsDcs);
+			tmp = calculateSubAudio(appData.vfoChannelInfo.TxCtsDcs);
 			bufDataApplication[0xFE] = tmp[0];
 			bufDataApplication[0xFF] = tmp[1];
 			bufDataApplication[0x100] = appData.vfoChannelInfo.TxDoubleToneStart;
@@ -3365,27 +3349,27 @@ namespace CPS_NoneDisplay.Data
 			Array.Copy(Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName1), tmp1, Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName1).Length);
 			Array.Copy(tmp1, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), tmp1.Length);
 			tmp = new byte[0x4];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.RxFreq1);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.RxFreq1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x11] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x12] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x13] = tmp[3];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.TxFreq1);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.TxFreq1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x15] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x16] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x17] = tmp[3];
 			tmp3 = (double.Parse(appData.vfoChannelInfo.FreqErrFrequency1)) / 10000;
-			tmp = caculateFreqForTx(tmp3.ToString());
+			tmp = calculateFreqForTx(tmp3.ToString());
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x19] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1A] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1B] = tmp[3];
 			tmp = new byte[2];
-			tmp = caculateSubAudio(appData.vfoChannelInfo.RxCtsDcs1);
+			tmp = calculateSubAudio(appData.vfoChannelInfo.RxCtsDcs1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1C] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1D] = tmp[1];
-			tmp = caculateSubAudio(appData.vfoChannelInfo.TxCtsDcs1);
+			tmp = calculateSubAudio(appData.vfoChannelInfo.TxCtsDcs1);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1E] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1F] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x20] = appData.vfoChannelInfo.TxDoubleToneStart1;
@@ -3414,27 +3398,27 @@ namespace CPS_NoneDisplay.Data
 			Array.Copy(Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName2), tmp1, Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName2).Length);
 			Array.Copy(tmp1, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), tmp1.Length);
 			tmp = new byte[0x04];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.RxFreq2);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.RxFreq2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x11] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x12] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x13] = tmp[3];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.TxFreq2);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.TxFreq2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x15] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x16] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x17] = tmp[3];
 			tmp3 = (double.Parse(appData.vfoChannelInfo.FreqErrFrequency2)) / 10000;
-			tmp = caculateFreqForTx(tmp3.ToString());
+			tmp = calculateFreqForTx(tmp3.ToString());
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x19] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1A] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1B] = tmp[3];
 			tmp = new byte[2];
-			tmp = caculateSubAudio(appData.vfoChannelInfo.RxCtsDcs2);
+			tmp = calculateSubAudio(appData.vfoChannelInfo.RxCtsDcs2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1C] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1D] = tmp[1];
-			tmp = caculateSubAudio(appData.vfoChannelInfo.TxCtsDcs2);
+			tmp = calculateSubAudio(appData.vfoChannelInfo.TxCtsDcs2);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1E] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1F] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x20] = appData.vfoChannelInfo.TxDoubleToneStart2;
@@ -3463,27 +3447,27 @@ namespace CPS_NoneDisplay.Data
 			Array.Copy(Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName3), tmp1, Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName3).Length);
 			Array.Copy(tmp1, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), tmp1.Length);
 			tmp = new byte[4];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.RxFreq3);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.RxFreq3);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x11] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x12] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x13] = tmp[3];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.TxFreq3);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.TxFreq3);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x15] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x16] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x17] = tmp[3];
 			tmp3 = (double.Parse(appData.vfoChannelInfo.FreqErrFrequency3)) / 10000;
-			tmp = caculateFreqForTx(tmp3.ToString());
+			tmp = calculateFreqForTx(tmp3.ToString());
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x19] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1A] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1B] = tmp[3];
 			tmp = new byte[2];
-			tmp = caculateSubAudio(appData.vfoChannelInfo.RxCtsDcs3);
+			tmp = calculateSubAudio(appData.vfoChannelInfo.RxCtsDcs3);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1C] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1D] = tmp[1];
-			tmp = caculateSubAudio(appData.vfoChannelInfo.TxCtsDcs3);
+			tmp = calculateSubAudio(appData.vfoChannelInfo.TxCtsDcs3);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1E] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1F] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x20] = appData.vfoChannelInfo.TxDoubleToneStart3;
@@ -3512,27 +3496,27 @@ namespace CPS_NoneDisplay.Data
 			Array.Copy(Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName4), tmp1, Encoding.Unicode.GetBytes(appData.vfoChannelInfo.ChName4).Length);
 			Array.Copy(tmp1, 0, bufDataApplication, NEWVFOCHANNELOFFSET + (0x40 * j), tmp1.Length);
 			tmp = new byte[0x04];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.RxFreq4);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.RxFreq4);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + RADIOFUNCCOUNT] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x11] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x12] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x13] = tmp[3];
-			tmp = caculateFreqForTx(appData.vfoChannelInfo.TxFreq4);
+			tmp = calculateFreqForTx(appData.vfoChannelInfo.TxFreq4);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x14] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x15] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x16] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x17] = tmp[3];
 			tmp3 = (double.Parse(appData.vfoChannelInfo.FreqErrFrequency4)) / 10000;
-			tmp = caculateFreqForTx(tmp3.ToString());
+			tmp = calculateFreqForTx(tmp3.ToString());
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x18] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x19] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1A] = tmp[2];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1B] = tmp[3];
 			tmp = new byte[2];
-			tmp = caculateSubAudio(appData.vfoChannelInfo.RxCtsDcs4);
+			tmp = calculateSubAudio(appData.vfoChannelInfo.RxCtsDcs4);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1C] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1D] = tmp[1];
-			tmp = caculateSubAudio(appData.vfoChannelInfo.TxCtsDcs4);
+			tmp = calculateSubAudio(appData.vfoChannelInfo.TxCtsDcs4);
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1E] = tmp[0];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x1F] = tmp[1];
 			bufDataApplication[NEWVFOCHANNELOFFSET + (0x40 * j) + 0x20] = appData.vfoChannelInfo.TxDoubleToneStart4;
@@ -3557,31 +3541,31 @@ namespace CPS_NoneDisplay.Data
 				}
 			}
 			//------------以上为监听VFO数据写入------------------
-			int Lenvalide0 = 0;
-			int Lenvalide1 = 0;
-			int Lenvalide2 = 0;
-			int Lenvalide3 = 0;
-			int Lenvalide4 = 0;
-			int Lenvalide5 = 0;
-			int Lenvalide6 = 0;
-			int Lenvalide7 = 0;
+			int enableWord0 = 0;
+			int enableWord1 = 0;
+			int enableWord2 = 0;
+			int enableWord3 = 0;
+			int enableWord4 = 0;
+			int enableWord5 = 0;
+			int enableWord6 = 0;
+			int enableWord7 = 0;
 
-			Lenvalide0 = 0;
-			Lenvalide1 = 0;
-			Lenvalide2 = 0;
-			Lenvalide3 = 0;
-			Lenvalide4 = 0;
-			Lenvalide5 = 0;
-			Lenvalide6 = 0;
-			Lenvalide7 = 0;
-			Lenvalide0 = 0;
-			Lenvalide1 = 0;
-			Lenvalide2 = 0;
-			Lenvalide3 = 0;
-			Lenvalide4 = 0;
-			Lenvalide5 = 0;
-			Lenvalide6 = 0;
-			Lenvalide7 = 0;
+			enableWord0 = 0;
+			enableWord1 = 0;
+			enableWord2 = 0;
+			enableWord3 = 0;
+			enableWord4 = 0;
+			enableWord5 = 0;
+			enableWord6 = 0;
+			enableWord7 = 0;
+			enableWord0 = 0;
+			enableWord1 = 0;
+			enableWord2 = 0;
+			enableWord3 = 0;
+			enableWord4 = 0;
+			enableWord5 = 0;
+			enableWord6 = 0;
+			enableWord7 = 0;
 			// A channel is enabled when its RxFreq text is not empty; bit positions mirror the
 			// decoding in RecdataForAppdata, so channel 37 sets bit 5 of the byte at 0x904.
 			for (int i = 0; i < appData.channelInfo.Length; i++)
@@ -3590,100 +3574,100 @@ namespace CPS_NoneDisplay.Data
 				{
 					if (i < 32)
 					{
-						Lenvalide0 |= 1 << i;
+						enableWord0 |= 1 << i;
 					}
 					else if (i < 64)
 					{
-						Lenvalide1 |= (1 << (i - 32));
+						enableWord1 |= (1 << (i - 32));
 					}
 					else if (i < 96)
 					{
-						Lenvalide2 |= (1 << (i - 64));
+						enableWord2 |= (1 << (i - 64));
 					}
 					else if (i < 128)
 					{
-						Lenvalide3 |= (1 << (i - 96));
+						enableWord3 |= (1 << (i - 96));
 					}
 					else if (i < 160)
 					{
-						Lenvalide4 |= (1 << (i - 128));
+						enableWord4 |= (1 << (i - 128));
 					}
 					else if (i < 192)
 					{
-						Lenvalide5 |= (1 << (i - 160));
+						enableWord5 |= (1 << (i - 160));
 					}
 					else if (i < 224)
 					{
-						Lenvalide6 |= (1 << (i - 192));
+						enableWord6 |= (1 << (i - 192));
 					}
 					else
 					{
-						Lenvalide7 |= (1 << (i - 224));
+						enableWord7 |= (1 << (i - 224));
 					}
 				}
 			}
 			// Each word is stored low byte first, four bytes per 32 channels.
-			bufDataApplication[NEWCHANNELLISTOFFSET] = (byte)Lenvalide0;
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x01] = (byte)(Lenvalide0 >> 8);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x02] = (byte)(Lenvalide0 >> 16);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x03] = (byte)(Lenvalide0 >> 24);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x04] = (byte)Lenvalide1;
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x05] = (byte)(Lenvalide1 >> 8);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x06] = (byte)(Lenvalide1 >> 16);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x07] = (byte)(Lenvalide1 >> 24);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x08] = (byte)Lenvalide2;
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x09] = (byte)(Lenvalide2 >> 8);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0A] = (byte)(Lenvalide2 >> 16);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0B] = (byte)(Lenvalide2 >> 24);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0C] = (byte)Lenvalide3;
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0D] = (byte)(Lenvalide3 >> 8);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0E] = (byte)(Lenvalide3 >> 16);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0F] = (byte)(Lenvalide3 >> 24);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x10] = (byte)Lenvalide4;
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x11] = (byte)(Lenvalide4 >> 8);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x12] = (byte)(Lenvalide4 >> 16);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x13] = (byte)(Lenvalide4 >> 24);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x14] = (byte)Lenvalide5;
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x15] = (byte)(Lenvalide5 >> 8);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x16] = (byte)(Lenvalide5 >> 16);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x17] = (byte)(Lenvalide5 >> 24);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x18] = (byte)Lenvalide6;
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x19] = (byte)(Lenvalide6 >> 8);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1A] = (byte)(Lenvalide6 >> 16);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1B] = (byte)(Lenvalide6 >> 24);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1C] = (byte)Lenvalide7;
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1D] = (byte)(Lenvalide7 >> 8);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1E] = (byte)(Lenvalide7 >> 16);
-			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1F] = (byte)(Lenvalide7 >> 24);
+			bufDataApplication[NEWCHANNELLISTOFFSET] = (byte)enableWord0;
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x01] = (byte)(enableWord0 >> 8);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x02] = (byte)(enableWord0 >> 16);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x03] = (byte)(enableWord0 >> 24);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x04] = (byte)enableWord1;
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x05] = (byte)(enableWord1 >> 8);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x06] = (byte)(enableWord1 >> 16);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x07] = (byte)(enableWord1 >> 24);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x08] = (byte)enableWord2;
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x09] = (byte)(enableWord2 >> 8);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0A] = (byte)(enableWord2 >> 16);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0B] = (byte)(enableWord2 >> 24);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0C] = (byte)enableWord3;
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0D] = (byte)(enableWord3 >> 8);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0E] = (byte)(enableWord3 >> 16);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x0F] = (byte)(enableWord3 >> 24);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x10] = (byte)enableWord4;
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x11] = (byte)(enableWord4 >> 8);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x12] = (byte)(enableWord4 >> 16);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x13] = (byte)(enableWord4 >> 24);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x14] = (byte)enableWord5;
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x15] = (byte)(enableWord5 >> 8);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x16] = (byte)(enableWord5 >> 16);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x17] = (byte)(enableWord5 >> 24);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x18] = (byte)enableWord6;
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x19] = (byte)(enableWord6 >> 8);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1A] = (byte)(enableWord6 >> 16);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1B] = (byte)(enableWord6 >> 24);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1C] = (byte)enableWord7;
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1D] = (byte)(enableWord7 >> 8);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1E] = (byte)(enableWord7 >> 16);
+			bufDataApplication[NEWCHANNELLISTOFFSET + 0x1F] = (byte)(enableWord7 >> 24);
 
 			// Every record is written, enabled or not; an empty frequency becomes 0xFF bytes
-			// through caculateFreqForTx.
+			// through calculateFreqForTx.
 			for (int i = 0; i < appData.channelInfo.Length; i++)
 			{
 				tmp1 = new byte[RADIOFUNCCOUNT];
 				Array.Copy(Encoding.Unicode.GetBytes(appData.channelInfo[i].ChName), tmp1, Encoding.Unicode.GetBytes(appData.channelInfo[i].ChName).Length);
 				Array.Copy(tmp1, 0, bufDataApplication, NEWCHANNELOFFSET + i * 64, tmp1.Length);
-				tmp = caculateFreqForTx(appData.channelInfo[i].RxFreq);
+				tmp = calculateFreqForTx(appData.channelInfo[i].RxFreq);
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + RADIOFUNCCOUNT] = tmp[0];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x11] = tmp[1];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x12] = tmp[2];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x13] = tmp[3];
-				tmp = caculateFreqForTx(appData.channelInfo[i].TxFreq);
+				tmp = calculateFreqForTx(appData.channelInfo[i].TxFreq);
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x14] = tmp[0];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x15] = tmp[1];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x16] = tmp[2];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x17] = tmp[3];
-				// Channel offsets are stored by caculateFreqForTx directly, with no division, and
-				// read back by caculateFreq.
-				tmp = caculateFreqForTx(appData.channelInfo[i].FreqErrFrequency);
+				// Channel offsets are stored by calculateFreqForTx directly, with no division, and
+				// read back by calculateFreq.
+				tmp = calculateFreqForTx(appData.channelInfo[i].FreqErrFrequency);
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x18] = tmp[0];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x19] = tmp[1];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x1A] = tmp[2];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x1B] = tmp[3];
-				tmp = caculateSubAudio(appData.channelInfo[i].RxCtsDcs);
+				tmp = calculateSubAudio(appData.channelInfo[i].RxCtsDcs);
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x1C] = tmp[0];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x1D] = tmp[1];
-				tmp = caculateSubAudio(appData.channelInfo[i].TxCtsDcs);
+				tmp = calculateSubAudio(appData.channelInfo[i].TxCtsDcs);
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x1E] = tmp[0];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x1F] = tmp[1];
 				bufDataApplication[NEWCHANNELOFFSET + i * 64 + 0x20] = appData.channelInfo[i].TxDoubleToneStart;
@@ -3721,12 +3705,12 @@ namespace CPS_NoneDisplay.Data
 		/// </summary>
 		/// <param name="freq"></param>
 		/// <returns></returns>
-		private byte[] caculateFreqForTx(string freq)
+		private byte[] calculateFreqForTx(string freq)
 		{
 			// Parses the text as a number and stores it times 1000000 (10e5), rounded to a whole
 			// number, as four bytes, low byte first: "438.5" gives 438500000 = 0x1A22FAA0, stored
 			// A0 FA 22 1A. Text that does not parse, including an empty string, gives FF FF FF FF,
-			// which caculateFreq reads back as empty.
+			// which calculateFreq reads back as empty.
 			byte[] ret = new byte[0x4];
 			uint tmp = 0;
 			try
@@ -3752,7 +3736,7 @@ namespace CPS_NoneDisplay.Data
 		/// </summary>
 		/// <param name="strDat"></param>
 		/// <returns></returns>
-		private byte[] caculateSubAudio(string strDat)
+		private byte[] calculateSubAudio(string strDat)
 		{
 			// Accepts three forms: a five-character DCS code, "D" plus three digits plus 'N' or
 			// another letter; OFF, Off or 关闭 for no tone; and anything else as a CTCSS value with
@@ -3846,9 +3830,9 @@ namespace CPS_NoneDisplay.Data
 		/// <param name="data"></param>
 		/// <param name="idx"></param>
 		/// <returns></returns>
-		private string caculateFreq(byte[] data, int idx)
+		private string calculateFreq(byte[] data, int idx)
 		{
-			// Inverse of caculateFreqForTx: four bytes, low first, become an integer in millionths
+			// Inverse of calculateFreqForTx: four bytes, low first, become an integer in millionths
 			// printed with six decimals. 438500000 becomes "438.500000"; an 8-digit value such as
 			// 50000000 becomes "50.000000". A first byte of 0xFF marks an empty slot and gives "".
 			uint tmp = 0;
@@ -3895,7 +3879,7 @@ namespace CPS_NoneDisplay.Data
 		/// <param name="data"></param>
 		/// <param name="idx"></param>
 		/// <returns></returns>
-		private string caculateShiftFreq(byte[] data, int idx)
+		private string calculateShiftFreq(byte[] data, int idx)
 		{
 			// Reads two bytes, low first, and divides by 100 (times 10000 over 1000000), printed
 			// with six decimals: 0x50 0xC3 is 50000 and gives "500.000000". A first byte of 0xFF
@@ -3942,7 +3926,7 @@ namespace CPS_NoneDisplay.Data
 		/// ("88.5"), otherwise after three ("123.0"). Either byte at 0xFF gives "关闭", and values
 		/// under 10 make Insert throw, which also gives "关闭".
 		/// </summary>
-		private string caculateCTCSS(byte[] dat)
+		private string calculateCTCSS(byte[] dat)
 		{
 			uint tmp;
 			try
@@ -3982,7 +3966,7 @@ namespace CPS_NoneDisplay.Data
 		/// otherwise "N". dat[0] = 0x23 with dat[1] = 0x80 gives "D023N". Either byte at 0xFF gives
 		/// "关闭".
 		/// </summary>
-		private string caculateCDCSS(byte[] dat)
+		private string calculateCDCSS(byte[] dat)
 		{
 			bool isI = false;
 			if (dat[1] != 0xFF && dat[0] != 0xFF)
