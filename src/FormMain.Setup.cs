@@ -29,26 +29,26 @@ namespace CPS_NoneDisplay
             Rectangle r1 = tabControl_MainMenu.GetTabRect(0);
             Graphics g = e.Graphics;
 
-            Font nomalFont = new Font("Calibri", 9f);
+            Font normalFont = new Font("Calibri", 9f);
             // Centering on both axes puts each label in the middle of its tab rectangle, whatever
             // the text length.
             StringFormat stringFormat = new StringFormat();
             stringFormat.Alignment = StringAlignment.Center;
             stringFormat.LineAlignment = StringAlignment.Center;
-            SolidBrush TextBrush = new SolidBrush(Color.Black);
+            SolidBrush textBrush = new SolidBrush(Color.Black);
             //判断语言
             if (language == "Chinese")
             {
                 //TableControl->TableItem1
-                g.DrawString("整机设置", nomalFont, TextBrush, r1, stringFormat);
+                g.DrawString("整机设置", normalFont, textBrush, r1, stringFormat);
 
                 // Tabs 1 and 2 are looked up outside the try, so the control must always hold at
                 // least three tabs.
                 Rectangle r2 = tabControl_MainMenu.GetTabRect(1);
-                g.DrawString("公网设置", nomalFont, TextBrush, r2, stringFormat);
+                g.DrawString("公网设置", normalFont, textBrush, r2, stringFormat);
 
                 Rectangle r3 = tabControl_MainMenu.GetTabRect(2);
-                g.DrawString("模拟设置", nomalFont, TextBrush, r3, stringFormat);
+                g.DrawString("模拟设置", normalFont, textBrush, r3, stringFormat);
 
                 //当显示模块选项卡：（写号、APN）时，需要合并判断
                 try
@@ -58,9 +58,9 @@ namespace CPS_NoneDisplay
                     // and leaves the first three labels drawn. With only four tabs, 写号 is drawn
                     // before the lookup of index 4 throws.
                     Rectangle r4 = tabControl_MainMenu.GetTabRect(3);
-                    g.DrawString("写号", nomalFont, TextBrush, r4, stringFormat);
+                    g.DrawString("写号", normalFont, textBrush, r4, stringFormat);
                     Rectangle r5 = tabControl_MainMenu.GetTabRect(4);
-                    g.DrawString("APN", nomalFont, TextBrush, r5, stringFormat);
+                    g.DrawString("APN", normalFont, textBrush, r5, stringFormat);
                 }
                 catch (Exception)
                 {
@@ -75,22 +75,22 @@ namespace CPS_NoneDisplay
                     tabPage_WriteCode.Parent = tabControl_MainMenu;
                     tabPage_APN.Parent = tabControl_MainMenu;
                     Rectangle r4 = tabControl_MainMenu.GetTabRect(3);
-                    g.DrawString("写号", nomalFont, TextBrush, r4, stringFormat);
+                    g.DrawString("写号", normalFont, textBrush, r4, stringFormat);
                     Rectangle r5 = tabControl_MainMenu.GetTabRect(4);
-                    g.DrawString("APN", nomalFont, TextBrush, r5, stringFormat);
+                    g.DrawString("APN", normalFont, textBrush, r5, stringFormat);
                     this.isWriteCode = false;
                 }
             }
             else
             {
                 //TableControl->TableItem1
-                g.DrawString("Machine settings", nomalFont, TextBrush, r1, stringFormat);
+                g.DrawString("Machine settings", normalFont, textBrush, r1, stringFormat);
 
                 Rectangle r2 = tabControl_MainMenu.GetTabRect(1);
-                g.DrawString("PB-Network settings", nomalFont, TextBrush, r2, stringFormat);
+                g.DrawString("PB-Network settings", normalFont, textBrush, r2, stringFormat);
 
                 Rectangle r3 = tabControl_MainMenu.GetTabRect(2);
-                g.DrawString("Simulation settings", nomalFont, TextBrush, r3, stringFormat);
+                g.DrawString("Simulation settings", normalFont, textBrush, r3, stringFormat);
 
                 //当显示模块选项卡：（写号、APN）时，需要合并判断
                 try
@@ -98,9 +98,9 @@ namespace CPS_NoneDisplay
                     // Same guard as the Chinese branch: indexes 3 and 4 exist only while those
                     // pages are attached.
                     Rectangle r4 = tabControl_MainMenu.GetTabRect(3);
-                    g.DrawString("Write sign", nomalFont, TextBrush, r4, stringFormat);
+                    g.DrawString("Write sign", normalFont, textBrush, r4, stringFormat);
                     Rectangle r5 = tabControl_MainMenu.GetTabRect(4);
-                    g.DrawString("APN", nomalFont, TextBrush, r5, stringFormat);
+                    g.DrawString("APN", normalFont, textBrush, r5, stringFormat);
                 }
                 catch (Exception)
                 {
@@ -112,15 +112,15 @@ namespace CPS_NoneDisplay
                     tabPage_WriteCode.Parent = tabControl_MainMenu;
                     tabPage_APN.Parent = tabControl_MainMenu;
                     Rectangle r4 = tabControl_MainMenu.GetTabRect(3);
-                    g.DrawString("Write sign", nomalFont, TextBrush, r4, stringFormat);
+                    g.DrawString("Write sign", normalFont, textBrush, r4, stringFormat);
                     Rectangle r5 = tabControl_MainMenu.GetTabRect(4);
-                    g.DrawString("APN", nomalFont, TextBrush, r5, stringFormat);
+                    g.DrawString("APN", normalFont, textBrush, r5, stringFormat);
                     this.isWriteCode = false;
                 }
             }
-            nomalFont.Dispose();
+            normalFont.Dispose();
             stringFormat.Dispose();
-            TextBrush.Dispose();
+            textBrush.Dispose();
         }
         #endregion
 
@@ -141,7 +141,7 @@ namespace CPS_NoneDisplay
                 // Only the first cell is set, to a 1-based number: entry 0 shows 1 and entry 9
                 // shows 10.
                 row.SetValues(new object[] { (CntI + 1) });
-                row.Cells[1].ReadOnly = false;
+                row.Cells[(int)DGV_ANA_IDX.RXFREQ].ReadOnly = false;
                 //添加一行行数据到表格
                 dataGridView1.Rows.Add(row);
             }
@@ -156,32 +156,25 @@ namespace CPS_NoneDisplay
         /// </summary>
         private void SearchPort()
         {
-            MySerialPort serialPortFix = new MySerialPort();
-            List<PortsDeviceInfo> GetPORTSDevicesCpType = PortClass.GetPORTSDevices();
-            List<string> listPortDeviceInfo = new List<string>();
-
             //清除显示串口地址
             comboBox_Com.Items.Clear();
             // 搜索实际记录搜索
-            string[] ArryPort = SerialPort.GetPortNames();
-            comboBox_Com.Items.AddRange(listPortDeviceInfo.ToArray());
+            string[] portNames = SerialPort.GetPortNames();
             // With no ports found, the list stays empty and nothing is selected after the Clear
             // above.
-            if (ArryPort.Length != 0)
+            if (portNames.Length != 0)
             {
-                comboBox_Com.Items.AddRange(ArryPort);
+                comboBox_Com.Items.AddRange(portNames);
                 //下拉框选中最后一个串口地址
                 if (portName != null && portName != "")
                 {
-                    // ArryPort.Length-1 points at the last port name only because
-                    // listPortDeviceInfo adds no items ahead of it. Putting entries into that list
-                    // would shift this index onto a different item. GetPortNames returns names in
-                    // no guaranteed order, so "last" is not necessarily the highest port number.
-                    comboBox_Com.SelectedIndex = ArryPort.Length-1;
+                    // GetPortNames returns names in no guaranteed order, so "last" is not
+                    // necessarily the highest port number.
+                    comboBox_Com.SelectedIndex = portNames.Length-1;
                 }
                 else
                 {
-                    comboBox_Com.SelectedIndex = ArryPort.Length - 1;
+                    comboBox_Com.SelectedIndex = portNames.Length - 1;
                 }
             }
         }
@@ -195,20 +188,20 @@ namespace CPS_NoneDisplay
         {
             // Every exception is discarded after the port is closed, so a failed read leaves the
             // form as it was and reports nothing to the user.
-            MySerialPort readDataTime = new MySerialPort();
+            MySerialPort serialPort = new MySerialPort();
             try
             {
                 //判定串口配置成功，握手并校验机型后显示平台
-                WriFreq wRFreq2 = null;
+                WriFreq writeFreq = null;
                 // The port is closed on both the success and the failure path, so each call opens
                 // and releases its own connection.
-                if (PortClass.ConfigComPort(readDataTime, portName))
+                if (PortClass.ConfigComPort(serialPort, portName))
                 {
-                    wRFreq2 = new WriFreq(readDataTime, dataApplication, WRIFREQ_DIR.DIR_READ);
-                    wRFreq2.flagTransmitting = true;
-                    if (wRFreq2.handshake() == true)
+                    writeFreq = new WriFreq(serialPort, dataApplication, WRIFREQ_DIR.DIR_READ);
+                    writeFreq.flagTransmitting = true;
+                    if (writeFreq.handshake() == true)
                     {
-                        if (wRFreq2.checkModelInfo() == true)
+                        if (writeFreq.checkModelInfo() == true)
                         {
                             // Platform is applied only when both the handshake and the model check
                             // succeed; otherwise the combo keeps its previous selection. Platform
@@ -218,16 +211,16 @@ namespace CPS_NoneDisplay
                             comboBox_PlatformSw.SelectedIndex = Platform;
                         }
                     }
-                    PortClass.CloseComPort(readDataTime);
+                    PortClass.CloseComPort(serialPort);
                 }
                 else
                 {
-                    PortClass.CloseComPort(readDataTime);
+                    PortClass.CloseComPort(serialPort);
                 }
             }
             catch (Exception)
             {
-                PortClass.CloseComPort(readDataTime);
+                PortClass.CloseComPort(serialPort);
             }
         }
         #endregion

@@ -465,8 +465,7 @@ namespace CPS_NoneDisplay.Data
                     // no case. An end tag of a cased element would run its case again with no
                     // attributes and throw. Cased elements must therefore stay self-closing, with
                     // attributes only, as save writes them.
-                    string name = xRead.Name;
-                    switch (name)
+                    switch (xRead.Name)
                     {
                         // The switch needs a constant here, which is why theNameOfCompany is
                         // declared const. Seeing this element anywhere in the file is enough to
@@ -488,15 +487,15 @@ namespace CPS_NoneDisplay.Data
 
                         case "公网账号":
                             writeCode = xRead.GetAttribute(0);
-                            // flgX is parsed before the platform test, so a non-numeric value
-                            // fails the whole read even on platforms that ignore it.
-                            byte flgX = byte.Parse(xRead.GetAttribute(1));
+                            // savedLoginFlg is parsed before the platform test, so a non-numeric
+                            // value fails the whole read even on platforms that ignore it.
+                            byte savedLoginFlg = byte.Parse(xRead.GetAttribute(1));
                             writePWD = xRead.GetAttribute(2);
                             // Only platforms 0 and 2 take the login flag from the file. Every
                             // other platform gets loginFlg = true whatever was saved.
                             if ((FormMain.Platform == 0) || (FormMain.Platform == 2))
                             {
-                                if (flgX == 1)
+                                if (savedLoginFlg == 1)
                                 {
                                     loginFlg = true;
                                 }

@@ -1,31 +1,12 @@
-using System.Collections.Generic;
 using System.IO.Ports;
 
 namespace CPS_NoneDisplay.Data
 {
     /// <summary>
-    /// One serial port found on the computer.
-    /// </summary>
-    public class PortsDeviceInfo
-    {
-        public string PortName { get; set; }
-    }
-
-    /// <summary>
     /// Opens and closes the serial port the form talks to the radio through.
     /// </summary>
     public static class PortClass
     {
-        public static List<PortsDeviceInfo> GetPORTSDevices()
-        {
-            List<PortsDeviceInfo> devices = new List<PortsDeviceInfo>();
-            foreach (string name in SerialPort.GetPortNames())
-            {
-                devices.Add(new PortsDeviceInfo { PortName = name });
-            }
-            return devices;
-        }
-
         /// <summary>
         /// Opens the named port the way the radio expects it (9600 baud, 8N1, DTR and RTS raised);
         /// false when it does not open.
