@@ -52,7 +52,7 @@ namespace CPS_NoneDisplay
                 label_ToneQuality.Visible = false;
                 comboBox_ToneQuality.Visible = false;
                 // This variant lists only three power-save options. A stored value above 2 would
-                // be an invalid SelectedIndex, so it is reset before line 75 uses it.
+                // be an invalid SelectedIndex, so it is reset before comboBox_Save uses it.
                 if (dataApplication.radioFuncSetInfo.SaveBattery > 2)
                 {
                     dataApplication.radioFuncSetInfo.SaveBattery = 0;
@@ -219,13 +219,13 @@ namespace CPS_NoneDisplay
 
                         this.txtBox_UserName.Text = userName;
                         this.txtBox_UserPwd.Text = userPwd;
-                        string[] straps = apnData.Split(new char[] { '.' });
+                        string[] apnParts = apnData.Split(new char[] { '.' });
                         // A part that does not parse falls back to index 0. So does a parsed index
                         // outside the item list, because SelectedIndex throws and the catch takes
                         // all exceptions.
                         try
                         {
-                            cmb_Switch.SelectedIndex = int.Parse(straps[0]);
+                            cmb_Switch.SelectedIndex = int.Parse(apnParts[0]);
                         }
                         catch (Exception)
                         {
@@ -233,9 +233,9 @@ namespace CPS_NoneDisplay
                         }
                         // The PDP part is put in as text, not as an index, which matches how
                         // pdpIndex is read back from cmb_PDPIndex.Text.
-                        if (straps[1] != "" && straps[1] != null)
+                        if (apnParts[1] != "" && apnParts[1] != null)
                         {
-                            this.cmb_PDPIndex.Text = straps[1];
+                            this.cmb_PDPIndex.Text = apnParts[1];
                         }
                         else
                         {
@@ -243,7 +243,7 @@ namespace CPS_NoneDisplay
                         }
                         try
                         {
-                            this.cmb_IpType.SelectedIndex = int.Parse(straps[2]);
+                            this.cmb_IpType.SelectedIndex = int.Parse(apnParts[2]);
                         }
                         catch (Exception)
                         {
@@ -252,7 +252,7 @@ namespace CPS_NoneDisplay
 
                         try
                         {
-                            this.cmb_Authentication.SelectedIndex = int.Parse(straps[3]);
+                            this.cmb_Authentication.SelectedIndex = int.Parse(apnParts[3]);
                         }
                         catch (Exception)
                         {
@@ -556,18 +556,19 @@ namespace CPS_NoneDisplay
                 {
                     // Both remainders are below their divisor, so they fit in a short. Any
                     // fraction left from more than five decimals is dropped by the cast.
-                    short r1 = (short)(freqErrHz % 625);
-                    short r2 = (short)(freqErrHz % 500);
-                    short k = 0;
+                    short remainder625 = (short)(freqErrHz % 625);
+                    short remainder500 = (short)(freqErrHz % 500);
+                    short stepSize = 0;
                     // Picks the grid with the smaller remainder and truncates down onto it.
                     // Example: 0.1234 MHz gives 12340, and the remainders are 465 for 625 and 340
-                    // for 500. So k = 500, n = 24, and the result is 12000, which is 0.12 MHz.
-                    if (r1 < r2)
-                        k = 625;
+                    // for 500. So stepSize = 500, steps = 24, and the result is 12000, which is
+                    // 0.12 MHz.
+                    if (remainder625 < remainder500)
+                        stepSize = 625;
                     else
-                        k = 500;
-                    int n = (int)(freqErrHz / k);
-                    freqErrHz = n * k;
+                        stepSize = 500;
+                    int steps = (int)(freqErrHz / stepSize);
+                    freqErrHz = steps * stepSize;
                 }
 
                 freqErrHz = freqErrHz / 100000;

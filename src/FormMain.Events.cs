@@ -11,7 +11,7 @@ namespace CPS_NoneDisplay
 {
     public partial class FormMain : Form
     {
-        #region mianForm
+        #region mainForm
         #region 事件
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
@@ -20,23 +20,23 @@ namespace CPS_NoneDisplay
             {
                 int idx = this.dataGridView1.CurrentCell.RowIndex;
                 int column = this.dataGridView1.CurrentCell.ColumnIndex;
-                string ss = Convert.ToString(this.dataGridView1.CurrentCell.Value);
+                string text = Convert.ToString(this.dataGridView1.CurrentCell.Value);
 
                 switch (column)
                 {
-                    case 1: //Rx
-                    case 2:
+                    case (int)DGV_ANA_IDX.RXFREQ: //Rx
+                    case (int)DGV_ANA_IDX.TXFREQ:
 
                         bool hasPoint = false;
                         bool legit = false;
-                        ss = ChannelFrequencyProcessing(ss);
+                        text = ChannelFrequencyProcessing(text);
                         // Empty input skips parsing and falls through to the row enable/clear
                         // logic below.
-                        if ((ss != "") && (ss != null))
+                        if ((text != "") && (text != null))
                         {
                             // Only a second dot is caught here. Any other malformed text fails in
                             // Decimal.Parse below, and both cases restore the stored value.
-                            foreach (char c in ss)
+                            foreach (char c in text)
                             {
                                 if (c == '.')
                                 {
@@ -45,7 +45,7 @@ namespace CPS_NoneDisplay
                                     else
                                     {
                                         MessageBox.Show(MARKEDWORDS_TABLE[13]);
-                                        if (column == 1)
+                                        if (column == (int)DGV_ANA_IDX.RXFREQ)
                                         {
                                             this.dataGridView1.CurrentCell.Value = dataApplication.channelInfo[idx].RxFreq;
                                         }
@@ -65,12 +65,12 @@ namespace CPS_NoneDisplay
                         {
                             try
                             {
-                                frequency = Decimal.Parse(ss);
+                                frequency = Decimal.Parse(text);
                             }
                             catch
                             {
                                 MessageBox.Show(MARKEDWORDS_TABLE[13]);
-                                if (column == 1)
+                                if (column == (int)DGV_ANA_IDX.RXFREQ)
                                 {
                                     this.dataGridView1.CurrentCell.Value = dataApplication.channelInfo[idx].RxFreq;
                                 }
@@ -89,7 +89,7 @@ namespace CPS_NoneDisplay
                             if (CheckFreqLegitimacy(frequency))
                             {
                                 MessageBox.Show(MARKEDWORDS_TABLE[4] + "\n   ");
-                                if (column == 1)
+                                if (column == (int)DGV_ANA_IDX.RXFREQ)
                                 {
                                     this.dataGridView1.CurrentCell.Value = dataApplication.channelInfo[idx].RxFreq;
                                 }
@@ -101,7 +101,7 @@ namespace CPS_NoneDisplay
                             }
 #endregion
 #region 频道间隔计算与显示
-                            decimal freq = Decimal.Parse(ss) * 100000;
+                            decimal freq = Decimal.Parse(text) * 100000;
                             // MHz times 100000 gives units of 10 Hz, so 625 is a 6.25 kHz step and
                             // 500 is a 5 kHz step. A value off both rasters is cut down onto the
                             // raster with the smaller remainder. For example, 438.508 gives
@@ -109,27 +109,27 @@ namespace CPS_NoneDisplay
                             // 70161 * 625 = 43850625, which is 438.506250.
                             if ((freq % 625) != 0 && (freq % 500) != 0)
                             {
-                                short loop1 = (short)(freq % 625);//625 divide 
-                                short loop2 = (short)(freq % 500);//500 divide
-                                short loop;
-                                if (loop1 < loop2) loop = 625;
-                                else loop = 500;
+                                short remainder625 = (short)(freq % 625);//625 divide 
+                                short remainder500 = (short)(freq % 500);//500 divide
+                                short stepSize;
+                                if (remainder625 < remainder500) stepSize = 625;
+                                else stepSize = 500;
                                 // The cast truncates, so snapping always moves down and never
                                 // rounds to the nearest step. Both remainders are below 625, so
                                 // the short casts above cannot overflow.
-                                int loop3 = (int)(freq / loop);
-                                freq = (loop3 * loop);
+                                int steps = (int)(freq / stepSize);
+                                freq = (steps * stepSize);
                             }
                             freq = freq / 100000;
-                            ss = freq.ToString("F6");
-                            this.dataGridView1.CurrentCell.Value = ss;
-                            if (column == 1)
+                            text = freq.ToString("F6");
+                            this.dataGridView1.CurrentCell.Value = text;
+                            if (column == (int)DGV_ANA_IDX.RXFREQ)
                             {
-                                dataApplication.channelInfo[idx].RxFreq = ss;
+                                dataApplication.channelInfo[idx].RxFreq = text;
                             }
                             else
                             {
-                                dataApplication.channelInfo[idx].TxFreq = ss;
+                                dataApplication.channelInfo[idx].TxFreq = text;
                             }
 #endregion
                         }
@@ -138,38 +138,38 @@ namespace CPS_NoneDisplay
                         // value here enables the row: Tx copies Rx, the other fields are filled
                         // from the channel's defaults, and the name is built from the row number,
                         // so index 4 becomes "CH-005".
-                        if (this.dataGridView1.Rows[idx].Cells[2].ReadOnly == true)
+                        if (this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.TXFREQ].ReadOnly == true)
                         {
-                            if ((this.dataGridView1.Rows[idx].Cells[1].Value != null) && (this.dataGridView1.Rows[idx].Cells[1].Value.ToString() != ""))
+                            if ((this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.RXFREQ].Value != null) && (this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.RXFREQ].Value.ToString() != ""))
                             {
                                 foreach (DataGridViewCell cell in this.dataGridView1.Rows[idx].Cells) cell.ReadOnly = false;
                                 // Column 0 holds the row number and stays read-only even after the
                                 // row is enabled.
-                                this.dataGridView1.Rows[idx].Cells[0].ReadOnly = true;
-                                dataApplication.channelInfo[idx].RxFreq = ss;
-                                dataApplication.channelInfo[idx].TxFreq = ss;
-                                this.dataGridView1.Rows[idx].Cells[1].Value = dataApplication.channelInfo[idx].RxFreq;
-                                this.dataGridView1.Rows[idx].Cells[2].Value = dataApplication.channelInfo[idx].TxFreq;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.NUMBER].ReadOnly = true;
+                                dataApplication.channelInfo[idx].RxFreq = text;
+                                dataApplication.channelInfo[idx].TxFreq = text;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.RXFREQ].Value = dataApplication.channelInfo[idx].RxFreq;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.TXFREQ].Value = dataApplication.channelInfo[idx].TxFreq;
                                 CtcssCheck(dataApplication.channelInfo[idx]);
-                                this.dataGridView1.Rows[idx].Cells[3].Value = dataApplication.channelInfo[idx].RxCtsDcs;
-                                this.dataGridView1.Rows[idx].Cells[4].Value = dataApplication.channelInfo[idx].TxCtsDcs;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.RXCTCDCS].Value = dataApplication.channelInfo[idx].RxCtsDcs;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.TXCTCDCS].Value = dataApplication.channelInfo[idx].TxCtsDcs;
                                 // The stored bytes are positions in each combo column's item list,
                                 // and their text is written back to the cells.
-                                this.dataGridView1.Rows[idx].Cells[5].Value = Column_Tx2ToneStart.Items[dataApplication.channelInfo[idx].TxDoubleToneStart].ToString();
-                                this.dataGridView1.Rows[idx].Cells[6].Value = Column_Tx2ToneEnd.Items[dataApplication.channelInfo[idx].TxDoubleToneEnd].ToString();
-                                this.dataGridView1.Rows[idx].Cells[7].Value = Column_Power.Items[dataApplication.channelInfo[idx].PowerMode].ToString();
-                                this.dataGridView1.Rows[idx].Cells[8].Value = Column_Sq.Items[dataApplication.channelInfo[idx].Sq].ToString();
-                                this.dataGridView1.Rows[idx].Cells[9].Value = Column_BandWide.Items[dataApplication.channelInfo[idx].BandWide].ToString();
-                                this.dataGridView1.Rows[idx].Cells[10].Value = dataApplication.channelInfo[idx].Scramble;
-                                this.dataGridView1.Rows[idx].Cells[11].Value = dataApplication.channelInfo[idx].Compander;
-                                this.dataGridView1.Rows[idx].Cells[12].Value = dataApplication.channelInfo[idx].FrequencyHopping;
-                                this.dataGridView1.Rows[idx].Cells[13].Value = dataApplication.channelInfo[idx].MeasureFreq;
-                                this.dataGridView1.Rows[idx].Cells[14].Value = dataApplication.channelInfo[idx].Code;
-                                this.dataGridView1.Rows[idx].Cells[15].Value = ("CH-" + (idx + 1).ToString().PadLeft(3, '0'));
-                                dataApplication.channelInfo[idx].ChName = this.dataGridView1.Rows[idx].Cells[15].Value.ToString();
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.TX2TONESTART].Value = Column_Tx2ToneStart.Items[dataApplication.channelInfo[idx].TxDoubleToneStart].ToString();
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.TX2TONEEND].Value = Column_Tx2ToneEnd.Items[dataApplication.channelInfo[idx].TxDoubleToneEnd].ToString();
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.POWER].Value = Column_Power.Items[dataApplication.channelInfo[idx].PowerMode].ToString();
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.SQ].Value = Column_Sq.Items[dataApplication.channelInfo[idx].Sq].ToString();
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.BANDWIDE].Value = Column_BandWide.Items[dataApplication.channelInfo[idx].BandWide].ToString();
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.SCRAMBLE].Value = dataApplication.channelInfo[idx].Scramble;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.COMPANDER].Value = dataApplication.channelInfo[idx].Compander;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.FREQUENCYHOPPING].Value = dataApplication.channelInfo[idx].FrequencyHopping;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.MEASURECODE].Value = dataApplication.channelInfo[idx].MeasureFreq;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.CODE].Value = dataApplication.channelInfo[idx].Code;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.CHANNELNAME].Value = ("CH-" + (idx + 1).ToString().PadLeft(3, '0'));
+                                dataApplication.channelInfo[idx].ChName = this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.CHANNELNAME].Value.ToString();
                             }
                         }
-                        else if ((ss == "") || (ss == null))
+                        else if ((text == "") || (text == null))
                         {
                             int notNullRow = 0;
                             // This walks the grid rows but reads channelInfo, so channelInfo must
@@ -188,24 +188,24 @@ namespace CPS_NoneDisplay
                             {
                                 // If the first row's Rx or Tx cell is null, the clear is refused
                                 // and the cells are refilled from stored data.
-                                if ((this.dataGridView1.Rows[0].Cells[1].Value == null) || (this.dataGridView1.Rows[0].Cells[2].Value == null))
+                                if ((this.dataGridView1.Rows[0].Cells[(int)DGV_ANA_IDX.RXFREQ].Value == null) || (this.dataGridView1.Rows[0].Cells[(int)DGV_ANA_IDX.TXFREQ].Value == null))
                                 {
-                                    this.dataGridView1.Rows[idx].Cells[1].Value = dataApplication.channelInfo[idx].RxFreq;
-                                    this.dataGridView1.Rows[idx].Cells[2].Value = dataApplication.channelInfo[idx].TxFreq;
+                                    this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.RXFREQ].Value = dataApplication.channelInfo[idx].RxFreq;
+                                    this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.TXFREQ].Value = dataApplication.channelInfo[idx].TxFreq;
                                     MessageBox.Show(MARKEDWORDS_TABLE[9]);
                                     break;
                                 }
                                 // There are 16 values, one per column. Columns 10 to 13 are check
                                 // boxes and need false rather than an empty string.
-                                object[] objs = new object[16] { (idx + 1).ToString(), "", "", "", "", "", "", "", "", "", false, false, false, false, "", "" };
+                                object[] objs = new object[DGV_ANA_COLUMN_CNT] { (idx + 1).ToString(), "", "", "", "", "", "", "", "", "", false, false, false, false, "", "" };
                                 dataApplication.channelInfo[idx] = new ChannelInfo();
                                 this.dataGridView1.Rows[idx].SetValues(objs);
                                 // Every cell except Rx becomes read-only, so the row can only be
                                 // re-enabled through the Rx path above. That path relies on Tx
                                 // being read-only.
-                                for (int i = 0; i < 16; i++)
+                                for (int i = 0; i < DGV_ANA_COLUMN_CNT; i++)
                                 {
-                                    if (i != 1)
+                                    if (i != (int)DGV_ANA_IDX.RXFREQ)
                                     {
                                         this.dataGridView1.Rows[idx].Cells[i].ReadOnly = true;
                                     }
@@ -213,8 +213,8 @@ namespace CPS_NoneDisplay
                             }
                             else
                             {
-                                this.dataGridView1.Rows[idx].Cells[1].Value = dataApplication.channelInfo[idx].RxFreq;
-                                this.dataGridView1.Rows[idx].Cells[2].Value = dataApplication.channelInfo[idx].TxFreq;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.RXFREQ].Value = dataApplication.channelInfo[idx].RxFreq;
+                                this.dataGridView1.Rows[idx].Cells[(int)DGV_ANA_IDX.TXFREQ].Value = dataApplication.channelInfo[idx].TxFreq;
                                 MessageBox.Show(MARKEDWORDS_TABLE[8]);
                                 break;
                             }
@@ -223,8 +223,8 @@ namespace CPS_NoneDisplay
                         // a successful clear.
                         UpdateChannelNum();
                         break;
-                    case 3:
-                    case 4:
+                    case (int)DGV_ANA_IDX.RXCTCDCS:
+                    case (int)DGV_ANA_IDX.TXCTCDCS:
                         if (this.dataGridView1.CurrentCell.Value != null)
                         {
                             string cts = this.dataGridView1.CurrentCell.Value.ToString();
@@ -259,7 +259,7 @@ namespace CPS_NoneDisplay
                                             }
                                         }
 
-                                        if (3 == column)
+                                        if ((int)DGV_ANA_IDX.RXCTCDCS == column)
                                         {
                                             this.dataGridView1.CurrentCell.Value = dataApplication.channelInfo[idx].RxCtsDcs;
                                         }
@@ -306,7 +306,7 @@ namespace CPS_NoneDisplay
                                             }
                                             else
                                             {
-                                                if (3 == column)
+                                                if ((int)DGV_ANA_IDX.RXCTCDCS == column)
                                                 {
                                                     this.dataGridView1.CurrentCell.Value = dataApplication.channelInfo[idx].RxCtsDcs;
                                                 }
@@ -318,7 +318,7 @@ namespace CPS_NoneDisplay
                                         }
                                         catch
                                         {
-                                            if (3 == column)
+                                            if ((int)DGV_ANA_IDX.RXCTCDCS == column)
                                             {
                                                 this.dataGridView1.CurrentCell.Value = dataApplication.channelInfo[idx].RxCtsDcs;
                                             }
@@ -338,7 +338,7 @@ namespace CPS_NoneDisplay
                         else
                         {
                             MessageBox.Show(MARKEDWORDS_TABLE[11], MARKEDWORDS_TABLE[18], System.Windows.Forms.MessageBoxButtons.OK);
-                            if (3 == column)
+                            if ((int)DGV_ANA_IDX.RXCTCDCS == column)
                             {
                                 this.dataGridView1.CurrentCell.Value = dataApplication.channelInfo[idx].RxCtsDcs;
                             }
@@ -348,66 +348,66 @@ namespace CPS_NoneDisplay
                             }
                         }
                         break;
-                    case 7:
+                    case (int)DGV_ANA_IDX.POWER:
                         // The stored value is the selected text's position in the column's item
                         // list.
                         dataApplication.channelInfo[idx].PowerMode = (byte)this.Column_Power.Items.IndexOf(this.dataGridView1.CurrentCell.Value);
                         break;
-                    case 8:
+                    case (int)DGV_ANA_IDX.SQ:
                         dataApplication.channelInfo[idx].Sq = (byte)this.Column_Sq.Items.IndexOf(this.dataGridView1.CurrentCell.Value);
                         break;
-                    case 9:
+                    case (int)DGV_ANA_IDX.BANDWIDE:
                         dataApplication.channelInfo[idx].BandWide = (byte)this.Column_BandWide.Items.IndexOf(this.dataGridView1.CurrentCell.Value);
                         break;
-                    case 10:
+                    case (int)DGV_ANA_IDX.SCRAMBLE:
                         dataApplication.channelInfo[idx].Scramble = (Boolean)(this.dataGridView1.CurrentCell.Value);
                         break;
-                    case 11:
+                    case (int)DGV_ANA_IDX.COMPANDER:
                         dataApplication.channelInfo[idx].Compander = (Boolean)(this.dataGridView1.CurrentCell.Value);
                         break;
-                    case 12:
+                    case (int)DGV_ANA_IDX.FREQUENCYHOPPING:
                         dataApplication.channelInfo[idx].FrequencyHopping = (Boolean)(this.dataGridView1.CurrentCell.Value);
                         break;
-                    case 13:
+                    case (int)DGV_ANA_IDX.MEASURECODE:
                         dataApplication.channelInfo[idx].MeasureFreq = (Boolean)(this.dataGridView1.CurrentCell.Value);
                         break;
-                    case 14:
+                    case (int)DGV_ANA_IDX.CODE:
                         if (this.dataGridView1.CurrentCell.Value == null)
                         {
                             this.dataGridView1.CurrentCell.Value = "";
                         }
                         dataApplication.channelInfo[idx].Code = this.dataGridView1.CurrentCell.Value.ToString();
                         break;
-                    case 15:
+                    case (int)DGV_ANA_IDX.CHANNELNAME:
                         if (this.dataGridView1.CurrentCell.Value == null)
                         {
                             this.dataGridView1.CurrentCell.Value = "";
                         }
                         dataApplication.channelInfo[idx].ChName = this.dataGridView1.CurrentCell.Value.ToString();
-                        double nums = 0.0;
-                        string hehe = dataApplication.channelInfo[idx].ChName;
-                        for (int j = 0; j < hehe.Length; j++)
+                        double width = 0.0;
+                        string name = dataApplication.channelInfo[idx].ChName;
+                        for (int j = 0; j < name.Length; j++)
                         {
                             // Characters from 19968 to 40891 count as 1.6 width units and all
                             // others count as 1. The limit is 8, so five such characters (8.0) fit
                             // and six (9.6) do not.
-                            if ((hehe[j] >= 19968) && (hehe[j] <= 40891))
+                            if ((name[j] >= 19968) && (name[j] <= 40891))
                             {
-                                nums = nums + 1.6;
+                                width = width + 1.6;
                             }
                             else
                             {
-                                nums = nums + 1;
+                                width = width + 1;
                             }
                         }
-                        if (nums > 8)
+                        if (width > 8)
                         {
                             // Only the last character is removed per edit. A 10-character plain
                             // name therefore leaves here with 9 characters.
-                            hehe = hehe.Remove(hehe.Length - 1, 1);
+                            name = name.Remove(name.Length - 1, 1);
                         }
-                        dataApplication.channelInfo[idx].ChName = hehe;
-                        this.dataGridView1.CurrentCell.Value = hehe;
+                        dataApplication.channelInfo[idx].ChName = name;
+                        this.dataGridView1.CurrentCell.Value = name;
                         break;
                 }
             }
@@ -419,17 +419,15 @@ namespace CPS_NoneDisplay
         /// <param name="m"></param>
         protected override void WndProc(ref Message m)
         {
-            // 0x8000 and 0x8004 are the Windows DBT_DEVICEARRIVAL and DBT_DEVICEREMOVECOMPLETE
-            // codes. Only the flag is set here, and the port search runs later on the polling
-            // thread.
+            // Only the flag is set here, and the port search runs later on the polling thread.
             if (m.Msg == WM_DEVICE_CHANGE)
             {
                 switch (m.WParam.ToInt32())
                 {
-                    case 0x8004: 
+                    case DBT_DEVICE_REMOVE_COMPLETE:
                         IsSearchPort = true;
                         break;
-                    case 0x8000:
+                    case DBT_DEVICEARRIVAL:
                         IsSearchPort = true;
                         break;
                 }
@@ -470,7 +468,7 @@ namespace CPS_NoneDisplay
                         // On the last row's last column, Enter is still swallowed and the current
                         // cell stays where it is.
                         if (dataGridView1.CurrentCellAddress.Y < dataGridView1.RowCount - 1)
-                            dataGridView1.CurrentCell = dataGridView1.Rows[dataGridView1.CurrentCellAddress.Y + 1].Cells[1];
+                            dataGridView1.CurrentCell = dataGridView1.Rows[dataGridView1.CurrentCellAddress.Y + 1].Cells[(int)DGV_ANA_IDX.RXFREQ];
                     }
                     else
                     {
@@ -598,15 +596,15 @@ namespace CPS_NoneDisplay
 
         private void textBox_RxFreq_Validated(object sender, EventArgs e)
         {
-            string ss = textBox_RxFreq.Text;
+            string text = textBox_RxFreq.Text;
             decimal freq=0.0m;
             
             bool hasPoint = false;
             bool legit = false;
             // Empty text is ignored here, leaving the stored VFO values unchanged.
-            if ((ss != "") && (ss != null))
+            if ((text != "") && (text != null))
             {
-                foreach (char c in ss)
+                foreach (char c in text)
                 {
                     if (c == '.')
                     {
@@ -629,7 +627,7 @@ namespace CPS_NoneDisplay
             {
                 try
                 {
-                    freq = Decimal.Parse(ss); 
+                    freq = Decimal.Parse(text); 
                 }
                 catch
                 {
@@ -640,23 +638,23 @@ namespace CPS_NoneDisplay
                 }
  
             #region 频道间隔计算与显示
-                decimal fre = Decimal.Parse(ss) * 100000;
+                decimal fre = Decimal.Parse(text) * 100000;
                 // This uses the same 6.25 kHz / 5 kHz snapping as the channel grid, truncating
                 // onto the raster with the smaller remainder.
                 if ((fre % 625) != 0 && (fre % 500) != 0)
                 {
-                    short loop1 = (short)(fre % 625);
-                    short loop2 = (short)(fre % 500);
-                    short loop;
-                    if (loop1 < loop2)
-                        loop = 625;
+                    short remainder625 = (short)(fre % 625);
+                    short remainder500 = (short)(fre % 500);
+                    short stepSize;
+                    if (remainder625 < remainder500)
+                        stepSize = 625;
                     else
-                        loop = 500;
-                    int loop3 = (int)(fre / loop);
-                    fre = (loop3 * loop);
+                        stepSize = 500;
+                    int steps = (int)(fre / stepSize);
+                    fre = (steps * stepSize);
                 }
                 fre = fre / 100000;
-                ss = fre.ToString("F6");
+                text = fre.ToString("F6");
 
                 // The stored offset and direction are reused, so a new Rx is rejected if Rx plus
                 // or minus that offset falls out of range.
@@ -689,13 +687,13 @@ namespace CPS_NoneDisplay
 #region ERRFREQ
         private void textBox_ErrFreq_Validated(object sender, EventArgs e)
         {
-            string ss = textBox_ErrFreq.Text;
+            string text = textBox_ErrFreq.Text;
             decimal freq=0.0m;
             bool hasPoint = false;
             bool legit = false;
-            if ((ss != "") && (ss != null))
+            if ((text != "") && (text != null))
             {
-                foreach (char c in ss)
+                foreach (char c in text)
                 {
                     if (c == '.')
                     {
@@ -717,11 +715,11 @@ namespace CPS_NoneDisplay
             {
                 try
                 {
-                    freq = Decimal.Parse(ss);
+                    freq = Decimal.Parse(text);
 
                     // The offset must lie between 0 and 70 MHz inclusive. An out-of-range value
                     // restores the stored offset instead of clearing the box.
-                    if ((freq<(decimal)0.0) || (freq > (decimal)70.0))
+                    if ((freq<0.0m) || (freq > 70.0m))
                     {
                         MessageBox.Show(MARKEDWORDS_TABLE[4] + "\n   " + 0.ToString() + " - " + 70.ToString() + "MHz");
                         textBox_ErrFreq.Text = dataApplication.vfoChannelInfo.FreqErrFrequency;
@@ -737,23 +735,23 @@ namespace CPS_NoneDisplay
                 }
 
                 #region 频道间隔计算与显示
-                decimal fre = Decimal.Parse(ss) * 100000;
+                decimal fre = Decimal.Parse(text) * 100000;
                 // The offset is snapped onto the same raster as the frequencies before it is
                 // range-checked together with Rx.
                 if ((fre % 625) != 0 && (fre % 500) != 0)
                 {
-                    short loop1 = (short)(fre % 625);
-                    short loop2 = (short)(fre % 500);
-                    short loop;
-                    if (loop1 < loop2)
-                        loop = 625;
+                    short remainder625 = (short)(fre % 625);
+                    short remainder500 = (short)(fre % 500);
+                    short stepSize;
+                    if (remainder625 < remainder500)
+                        stepSize = 625;
                     else
-                        loop = 500;
-                    int loop3 = (int)(fre / loop);
-                    fre = (loop3 * loop);
+                        stepSize = 500;
+                    int steps = (int)(fre / stepSize);
+                    fre = (steps * stepSize);
                 }
                 fre = fre / 100000;
-                ss = fre.ToString("F6");
+                text = fre.ToString("F6");
 
                 FreqRange_Check(Double.Parse(dataApplication.vfoChannelInfo.RxFreq), Decimal.ToDouble(fre), dataApplication.vfoChannelInfo.DirectionOfFreqErr);
                 #endregion

@@ -250,46 +250,46 @@ namespace CPS_NoneDisplay
 						foreach (DataGridViewCell cell in this.dataGridView1.Rows[i].Cells) cell.ReadOnly = true;
 						// The row is locked, but the receive frequency cell stays editable, so
 						// typing a frequency there is the only way to bring the channel back.
-						this.dataGridView1.Rows[i].Cells[1].ReadOnly = false;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.RXFREQ].ReadOnly = false;
 					}
 					else
 					{
 						foreach (DataGridViewCell cell in this.dataGridView1.Rows[i].Cells) cell.ReadOnly = false;
 						// The number column is locked only after the whole row has been unlocked,
 						// so the channel number stays fixed while the other cells can be edited.
-						this.dataGridView1.Rows[i].Cells[0].ReadOnly = true;
-						this.dataGridView1.Rows[i].Cells[1].Value = this.dataApplication.channelInfo[i].RxFreq;
-						this.dataGridView1.Rows[i].Cells[2].Value = this.dataApplication.channelInfo[i].TxFreq;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.NUMBER].ReadOnly = true;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.RXFREQ].Value = this.dataApplication.channelInfo[i].RxFreq;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.TXFREQ].Value = this.dataApplication.channelInfo[i].TxFreq;
 						// Cells 3 and 4 are read after CtcssCheck has been given this channel, so
 						// the grid shows whatever tone values the channel holds after that call.
 						this.CtcssCheck(this.dataApplication.channelInfo[i]);
-						this.dataGridView1.Rows[i].Cells[3].Value = this.dataApplication.channelInfo[i].RxCtsDcs;
-						this.dataGridView1.Rows[i].Cells[4].Value = this.dataApplication.channelInfo[i].TxCtsDcs;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.RXCTCDCS].Value = this.dataApplication.channelInfo[i].RxCtsDcs;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.TXCTCDCS].Value = this.dataApplication.channelInfo[i].TxCtsDcs;
 						// Cells 5 to 9 use the stored integers as indexes into the combo column
 						// item lists. A value outside a list throws ArgumentOutOfRangeException,
 						// which ends the load and leaves the VFO fields below unchanged.
-						this.dataGridView1.Rows[i].Cells[5].Value = this.Column_Tx2ToneStart.Items[this.dataApplication.channelInfo[i].TxDoubleToneStart].ToString();
-						this.dataGridView1.Rows[i].Cells[6].Value = this.Column_Tx2ToneEnd.Items[this.dataApplication.channelInfo[i].TxDoubleToneEnd].ToString();
-						this.dataGridView1.Rows[i].Cells[7].Value = this.Column_Power.Items[this.dataApplication.channelInfo[i].PowerMode].ToString();
-						this.dataGridView1.Rows[i].Cells[8].Value = this.Column_Sq.Items[this.dataApplication.channelInfo[i].Sq].ToString();
-						this.dataGridView1.Rows[i].Cells[9].Value = this.Column_BandWide.Items[this.dataApplication.channelInfo[i].BandWide].ToString();
-						this.dataGridView1.Rows[i].Cells[10].Value = this.dataApplication.channelInfo[i].Scramble;
-						this.dataGridView1.Rows[i].Cells[11].Value = this.dataApplication.channelInfo[i].Compander;
-						this.dataGridView1.Rows[i].Cells[12].Value = this.dataApplication.channelInfo[i].FrequencyHopping;
-						this.dataGridView1.Rows[i].Cells[13].Value = this.dataApplication.channelInfo[i].MeasureFreq;
-						this.dataGridView1.Rows[i].Cells[14].Value = this.dataApplication.channelInfo[i].Code;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.TX2TONESTART].Value = this.Column_Tx2ToneStart.Items[this.dataApplication.channelInfo[i].TxDoubleToneStart].ToString();
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.TX2TONEEND].Value = this.Column_Tx2ToneEnd.Items[this.dataApplication.channelInfo[i].TxDoubleToneEnd].ToString();
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.POWER].Value = this.Column_Power.Items[this.dataApplication.channelInfo[i].PowerMode].ToString();
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.SQ].Value = this.Column_Sq.Items[this.dataApplication.channelInfo[i].Sq].ToString();
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.BANDWIDE].Value = this.Column_BandWide.Items[this.dataApplication.channelInfo[i].BandWide].ToString();
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.SCRAMBLE].Value = this.dataApplication.channelInfo[i].Scramble;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.COMPANDER].Value = this.dataApplication.channelInfo[i].Compander;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.FREQUENCYHOPPING].Value = this.dataApplication.channelInfo[i].FrequencyHopping;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.MEASURECODE].Value = this.dataApplication.channelInfo[i].MeasureFreq;
+						this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.CODE].Value = this.dataApplication.channelInfo[i].Code;
 						if (this.dataApplication.channelInfo[i].ChName == "")
 						{
 							// Fills in a default name from the 1-based row number padded to three
 							// digits: row index 6 gives "CH-007". PadLeft never truncates, so
 							// index 999 gives "CH-1000". The name is also written back to the
 							// model, so it is saved like one the user typed.
-							this.dataGridView1.Rows[i].Cells[15].Value = "CH-" + (i + 1).ToString().PadLeft(3, '0');
+							this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.CHANNELNAME].Value = "CH-" + (i + 1).ToString().PadLeft(3, '0');
 							this.dataApplication.channelInfo[i].ChName = "CH-" + (i + 1).ToString().PadLeft(3, '0');
 						}
 						else
 						{
-							this.dataGridView1.Rows[i].Cells[15].Value = this.dataApplication.channelInfo[i].ChName;
+							this.dataGridView1.Rows[i].Cells[(int)DGV_ANA_IDX.CHANNELNAME].Value = this.dataApplication.channelInfo[i].ChName;
 						}
 						// Only the first three characters of RxFreq are compared with theMinFreq
 						// and theMaxFreq, so they must be digits: "435.12500" is read as 435. A
@@ -360,11 +360,11 @@ namespace CPS_NoneDisplay
 			// An edit in the receive tone column also sets the transmit tone and mirrors it into
 			// cell 4, keeping both tones equal. An edit in any other column sets only the transmit
 			// tone.
-			if (columnIndex == 3)
+			if (columnIndex == (int)DGV_ANA_IDX.RXCTCDCS)
 			{
 				this.dataApplication.channelInfo[rowIndex].RxCtsDcs = value;
 				this.dataApplication.channelInfo[rowIndex].TxCtsDcs = value;
-				this.dataGridView1.Rows[rowIndex].Cells[4].Value = value;
+				this.dataGridView1.Rows[rowIndex].Cells[(int)DGV_ANA_IDX.TXCTCDCS].Value = value;
 			}
 			else
 			{

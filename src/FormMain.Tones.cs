@@ -22,7 +22,7 @@ namespace CPS_NoneDisplay
         {
             if (comboBox_RxCTS2.Text != null)
             {
-                string strCts = comboBox_RxCTS2.Text.ToString();
+                string strCts = comboBox_RxCTS2.Text;
                 strCts = strCts.ToUpper();
                 int index = comboBox_RxCTS2.Items.IndexOf(strCts);
                 if (index == -1)
@@ -118,7 +118,7 @@ namespace CPS_NoneDisplay
         {
             if (comboBox_TxCTS2.Text != null)
             {
-                string strCts = comboBox_TxCTS2.Text.ToString();
+                string strCts = comboBox_TxCTS2.Text;
                 strCts = strCts.ToUpper();
                 int index = comboBox_TxCTS2.Items.IndexOf(strCts);
                 if (index == -1)

@@ -140,8 +140,8 @@ namespace CPS_NoneDisplay
         {
             String str = textBox_RxFreq1.Text;
             decimal tempValue = 0;
-            bool isNum = false;
-            bool Legitimacy = false; 
+            bool hasPoint = false;
+            bool legit = false; 
             // Empty text does nothing: no message is shown, no check runs, and the stored values
             // stay. Text with more than one '.' is rejected and cleared before any parse.
             if (str != null && str != "")
@@ -150,23 +150,23 @@ namespace CPS_NoneDisplay
                 {
                     if (item == '.')
                     {
-                        if (isNum == false)
+                        if (hasPoint == false)
                         {
-                            isNum = true;
+                            hasPoint = true;
                         }
                         else
                         {
                             //小数点超过1个为不合法
                             MessageBox.Show(MARKEDWORDS_TABLE[13]);
                             textBox_RxFreq1.Text = "";
-                            Legitimacy = false;
+                            legit = false;
                             return;
                         }
                     }
                 }
-                Legitimacy = true;
+                legit = true;
             }
-            if (Legitimacy == true) 
+            if (legit == true) 
             {
                 try
                 {
@@ -178,7 +178,7 @@ namespace CPS_NoneDisplay
                 {
                     MessageBox.Show(MARKEDWORDS_TABLE[13]);
                     textBox_RxFreq1.Text = "";
-                    Legitimacy = false;
+                    legit = false;
                     return;
                 }
 
@@ -192,15 +192,15 @@ namespace CPS_NoneDisplay
                 {
                     short remainder625 = (short)(tmpValue % 625);
                     short remainder500 = (short)(tmpValue % 500);
-                    short tmpValue1 = 0;
+                    short stepSize = 0;
                     if (remainder625 < remainder500)
-                        tmpValue1 = 625;
+                        stepSize = 625;
                     else
-                        tmpValue1 = 500;
+                        stepSize = 500;
                     // Casting the quotient to int drops the fraction, so positive input always
                     // snaps down to the step below, never up.
-                    int step = (int)(tmpValue / tmpValue1);
-                    tmpValue = step * tmpValue1;
+                    int steps = (int)(tmpValue / stepSize);
+                    tmpValue = steps * stepSize;
                 }
                 tmpValue /= 100000;
                 str = tmpValue.ToString("F6");
@@ -217,31 +217,31 @@ namespace CPS_NoneDisplay
         {
             String str = textBox_RxFreq2.Text;
             decimal tempValue = 0;
-            bool isNum = false;
-            bool Legitimacy = false;
+            bool hasPoint = false;
+            bool legit = false;
             if (str != null && str != "")
             {
                 foreach (char item in str)
                 {
                     if (item == '.')
                     {
-                        if (isNum == false)
+                        if (hasPoint == false)
                         {
-                            isNum = true;
+                            hasPoint = true;
                         }
                         else
                         {
                             //小数点超过1个为不合法
                             MessageBox.Show(MARKEDWORDS_TABLE[13]);
                             textBox_RxFreq2.Text = "";
-                            Legitimacy = false;
+                            legit = false;
                             return;
                         }
                     }
                 }
-                Legitimacy = true;
+                legit = true;
             }
-            if (Legitimacy == true)
+            if (legit == true)
             {
                 try
                 {
@@ -251,7 +251,7 @@ namespace CPS_NoneDisplay
                 {
                     MessageBox.Show(MARKEDWORDS_TABLE[13]);
                     textBox_RxFreq2.Text = "";
-                    Legitimacy = false;
+                    legit = false;
                     return;
                 }
 
@@ -262,13 +262,13 @@ namespace CPS_NoneDisplay
                 {
                     short remainder625 = (short)(tmpValue % 625);
                     short remainder500 = (short)(tmpValue % 500);
-                    short tmpValue1 = 0;
+                    short stepSize = 0;
                     if (remainder625 < remainder500)
-                        tmpValue1 = 625;
+                        stepSize = 625;
                     else
-                        tmpValue1 = 500;
-                    int step = (int)(tmpValue / tmpValue1);
-                    tmpValue = step * tmpValue1;
+                        stepSize = 500;
+                    int steps = (int)(tmpValue / stepSize);
+                    tmpValue = steps * stepSize;
                 }
                 tmpValue /= 100000;
                 str = tmpValue.ToString("F6");
@@ -283,31 +283,31 @@ namespace CPS_NoneDisplay
         {
             String str = textBox_RxFreq3.Text;
             decimal tempValue = 0;
-            bool isNum = false;
-            bool Legitimacy = false;
+            bool hasPoint = false;
+            bool legit = false;
             if (str != null && str != "")
             {
                 foreach (char item in str)
                 {
                     if (item == '.')
                     {
-                        if (isNum == false)
+                        if (hasPoint == false)
                         {
-                            isNum = true;
+                            hasPoint = true;
                         }
                         else
                         {
                             //小数点超过1个为不合法
                             MessageBox.Show(MARKEDWORDS_TABLE[13]);
                             textBox_RxFreq3.Text = "";
-                            Legitimacy = false;
+                            legit = false;
                             return;
                         }
                     }
                 }
-                Legitimacy = true;
+                legit = true;
             }
-            if (Legitimacy == true)
+            if (legit == true)
             {
                 try
                 {
@@ -317,7 +317,7 @@ namespace CPS_NoneDisplay
                 {
                     MessageBox.Show(MARKEDWORDS_TABLE[13]);
                     textBox_RxFreq3.Text = "";
-                    Legitimacy = false;
+                    legit = false;
                     return;
                 }
 
@@ -327,13 +327,13 @@ namespace CPS_NoneDisplay
                 {
                     short remainder625 = (short)(tmpValue % 625);
                     short remainder500 = (short)(tmpValue % 500);
-                    short tmpValue1 = 0;
+                    short stepSize = 0;
                     if (remainder625 < remainder500)
-                        tmpValue1 = 625;
+                        stepSize = 625;
                     else
-                        tmpValue1 = 500;
-                    int step = (int)(tmpValue / tmpValue1);
-                    tmpValue = step * tmpValue1;
+                        stepSize = 500;
+                    int steps = (int)(tmpValue / stepSize);
+                    tmpValue = steps * stepSize;
                 }
                 tmpValue /= 100000;
                 str = tmpValue.ToString("F6");
@@ -348,31 +348,31 @@ namespace CPS_NoneDisplay
         {
              String str = textBox_RxFreq4.Text;
             decimal tempValue = 0;
-            bool isNum = false;
-            bool Legitimacy = false;
+            bool hasPoint = false;
+            bool legit = false;
             if (str != null && str != "")
             {
                 foreach (char item in str)
                 {
                     if (item == '.')
                     {
-                        if (isNum == false)
+                        if (hasPoint == false)
                         {
-                            isNum = true;
+                            hasPoint = true;
                         }
                         else
                         {
                             //小数点超过1个为不合法
                             MessageBox.Show(MARKEDWORDS_TABLE[13]);
                             textBox_RxFreq4.Text = "";
-                            Legitimacy = false;
+                            legit = false;
                             return;
                         }
                     }
                 }
-                Legitimacy = true;
+                legit = true;
             }
-            if (Legitimacy == true)
+            if (legit == true)
             {
                 try
                 {
@@ -382,7 +382,7 @@ namespace CPS_NoneDisplay
                 {
                     MessageBox.Show(MARKEDWORDS_TABLE[13]);
                     textBox_RxFreq4.Text = "";
-                    Legitimacy = false;
+                    legit = false;
                     return;
                 }
 
@@ -392,13 +392,13 @@ namespace CPS_NoneDisplay
                 {
                     short remainder625 = (short)(tmpValue % 625);
                     short remainder500 = (short)(tmpValue % 500);
-                    short tmpValue1 = 0;
+                    short stepSize = 0;
                     if (remainder625 < remainder500)
-                        tmpValue1 = 625;
+                        stepSize = 625;
                     else
-                        tmpValue1 = 500;
-                    int step = (int)(tmpValue / tmpValue1);
-                    tmpValue = step * tmpValue1;
+                        stepSize = 500;
+                    int steps = (int)(tmpValue / stepSize);
+                    tmpValue = steps * stepSize;
                 }
                 tmpValue /= 100000;
                 str = tmpValue.ToString("F6");
@@ -443,31 +443,31 @@ namespace CPS_NoneDisplay
         {
             String str = textBox_ErrFreq2.Text;
             decimal tempValue = 0;
-            bool isNum = false;
-            bool Legitimacy = false;
+            bool hasPoint = false;
+            bool legit = false;
             if (str != null && str != "")
             {
                 foreach (char item in str)
                 {
                     if (item == '.')
                     {
-                        if (isNum == false)
+                        if (hasPoint == false)
                         {
-                            isNum = true;
+                            hasPoint = true;
                         }
                         else
                         {
                             //小数点超过1个为不合法
                             MessageBox.Show(MARKEDWORDS_TABLE[13]);
                             textBox_ErrFreq2.Text = "";
-                            Legitimacy = false;
+                            legit = false;
                             return;
                         }
                     }
                 }
-                Legitimacy = true;
+                legit = true;
             }
-            if (Legitimacy == true)
+            if (legit == true)
             {
                 try
                 {
@@ -486,7 +486,7 @@ namespace CPS_NoneDisplay
                 {
                     MessageBox.Show(MARKEDWORDS_TABLE[13]);
                     textBox_ErrFreq2.Text = "";
-                    Legitimacy = false;
+                    legit = false;
                     return;
                 }
 
@@ -497,13 +497,13 @@ namespace CPS_NoneDisplay
                 {
                     short remainder625 = (short)(tmpValue % 625);
                     short remainder500 = (short)(tmpValue % 500);
-                    short tmpValue1 = 0;
+                    short stepSize = 0;
                     if (remainder625 < remainder500)
-                        tmpValue1 = 625;
+                        stepSize = 625;
                     else
-                        tmpValue1 = 500;
-                    int step = (int)(tmpValue / tmpValue1);
-                    tmpValue = step * tmpValue1;
+                        stepSize = 500;
+                    int steps = (int)(tmpValue / stepSize);
+                    tmpValue = steps * stepSize;
                 }
                 tmpValue /= 100000;
                 str = tmpValue.ToString("F6");
@@ -520,31 +520,31 @@ namespace CPS_NoneDisplay
         {
             String str = textBox_ErrFreq3.Text;
             decimal tempValue = 0;
-            bool isNum = false;
-            bool Legitimacy = false;
+            bool hasPoint = false;
+            bool legit = false;
             if (str != null && str != "")
             {
                 foreach (char item in str)
                 {
                     if (item == '.')
                     {
-                        if (isNum == false)
+                        if (hasPoint == false)
                         {
-                            isNum = true;
+                            hasPoint = true;
                         }
                         else
                         {
                             //小数点超过1个为不合法
                             MessageBox.Show(MARKEDWORDS_TABLE[13]);
                             textBox_ErrFreq3.Text = "";
-                            Legitimacy = false;
+                            legit = false;
                             return;
                         }
                     }
                 }
-                Legitimacy = true;
+                legit = true;
             }
-            if (Legitimacy == true)
+            if (legit == true)
             {
                 try
                 {
@@ -560,7 +560,7 @@ namespace CPS_NoneDisplay
                 {
                     MessageBox.Show(MARKEDWORDS_TABLE[13]);
                     textBox_ErrFreq3.Text = "";
-                    Legitimacy = false;
+                    legit = false;
                     return;
                 }
 
@@ -570,13 +570,13 @@ namespace CPS_NoneDisplay
                 {
                     short remainder625 = (short)(tmpValue % 625);
                     short remainder500 = (short)(tmpValue % 500);
-                    short tmpValue1 = 0;
+                    short stepSize = 0;
                     if (remainder625 < remainder500)
-                        tmpValue1 = 625;
+                        stepSize = 625;
                     else
-                        tmpValue1 = 500;
-                    int step = (int)(tmpValue / tmpValue1);
-                    tmpValue = step * tmpValue1;
+                        stepSize = 500;
+                    int steps = (int)(tmpValue / stepSize);
+                    tmpValue = steps * stepSize;
                 }
                 tmpValue /= 100000;
                 str = tmpValue.ToString("F6");
@@ -719,15 +719,14 @@ namespace CPS_NoneDisplay
         private void dataGridView1_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             //判断是否是指定单元格
-            if (dataGridView1.CurrentCell.ColumnIndex == 15)
+            if (dataGridView1.CurrentCell.ColumnIndex == (int)DGV_ANA_IDX.CHANNELNAME)
             {
             }
         }
 
         private void TextBoxDec_KeyPress(object sender, KeyPressEventArgs e)
         {
-            string strKeyChar = e.KeyChar.ToString();
-            if (dataGridView1.CurrentCell.ColumnIndex == 15)
+            if (dataGridView1.CurrentCell.ColumnIndex == (int)DGV_ANA_IDX.CHANNELNAME)
             {
                 // In column 15, characters in the CJK ideograph range U+4E00–U+9FBB are swallowed.
                 // Other columns accept any key.
@@ -757,7 +756,6 @@ namespace CPS_NoneDisplay
             // the search starts from them.
             string str = dataApplication.anaBasicInfo.StartUpChNumA.ToString();
             string strB = dataApplication.anaBasicInfo.StartUpChNumB.ToString();
-            bool check = true;
             comboBox_StartUpChA.Items.Clear();
             comboBox_StartUpChB.Items.Clear();
             comboBox_StartUpChA.Items.AddRange(list.ToArray());
@@ -803,8 +801,8 @@ namespace CPS_NoneDisplay
             // listed nothing is selected and the stored numbers stay.
             if (list.Count > 0)
             {
-                dataApplication.anaBasicInfo.StartUpChNumA = Convert.ToByte(comboBox_StartUpChA.Text);;
-                dataApplication.anaBasicInfo.StartUpChNumB = Convert.ToByte(comboBox_StartUpChB.Text);;
+                dataApplication.anaBasicInfo.StartUpChNumA = Convert.ToByte(comboBox_StartUpChA.Text);
+                dataApplication.anaBasicInfo.StartUpChNumB = Convert.ToByte(comboBox_StartUpChB.Text);
             }
             // channelNumCopy records the channel count the start-up lists were built for.
             channelNumCopy = channelNum;
@@ -857,7 +855,7 @@ namespace CPS_NoneDisplay
         {
             if (comboBox_RxCTS1.Text != null)
             {
-                string strTemp = comboBox_RxCTS1.Text.ToString();
+                string strTemp = comboBox_RxCTS1.Text;
             // Upper-casing lets lowercase input such as "d023n" match list entries, and it is kept
             // in capitals. List entries must be upper-case for IndexOf to find them.
             strTemp = strTemp.ToUpper();
@@ -892,13 +890,13 @@ namespace CPS_NoneDisplay
                         {
                             try
                             {
-                                value = decimal.Parse(strTemp.ToString());
+                                value = decimal.Parse(strTemp);
                                 // An analog tone must be 25–260, ends included, and is shown with
                                 // exactly one decimal. Extra decimals are cut off, not rounded:
                                 // 88.57 becomes 88.5, 100.50 becomes 100.5, and 88 becomes 88.0.
                                 // Text that is out of range or fails to parse becomes the first
                                 // list item.
-                                if (value >= (decimal)25 && value <= (decimal)260)
+                                if (value >= 25 && value <= 260)
                                 {
                                     string strT = value.ToString();
                                     int pt = strT.IndexOf('.');
@@ -962,7 +960,7 @@ namespace CPS_NoneDisplay
         {
             if (comboBox_TxCTS1.Text != null)
             {
-                string strTemp = comboBox_TxCTS1.Text.ToString();
+                string strTemp = comboBox_TxCTS1.Text;
                 strTemp = strTemp.ToUpper();
                 int index = comboBox_TxCTS1.Items.IndexOf(strTemp);
                 if (index == -1)  //没包含
@@ -994,8 +992,8 @@ namespace CPS_NoneDisplay
                         {
                             try
                             {
-                                value = decimal.Parse(strTemp.ToString());
-                                if (value >= (decimal)25 && value <= (decimal)260)
+                                value = decimal.Parse(strTemp);
+                                if (value >= 25 && value <= 260)
                                 {
                                     string strT = value.ToString();
                                     int pt = strT.IndexOf('.');
